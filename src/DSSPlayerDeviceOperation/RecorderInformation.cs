@@ -11,7 +11,7 @@ namespace DSS.DeviceOperation
 	// ■レコーダーの情報を保持するクラスです
 	public partial class RecorderInformation
 	{
-		private IOLDMOlympusDeviceInfo2 olympusInfoInterface;				// デバイスから取得したインターフェース
+		private IOLDMMinozaDeviceInfo2 olympusInfoInterface;				// デバイスから取得したインターフェース
 		private IOLDMRecorderCoreInfo2 recorderCoreInfoInterface;			// レコーダー機能情報
 		private IOLDMDisplaySupportInfo displaySupportInfoInterface;		// 表示サポート情報
 		private IOLDMPlaybackSupportInfo playbackSupportInfoInterface;		// 再生サポート
@@ -30,7 +30,7 @@ namespace DSS.DeviceOperation
 		private RecorderFolderStructure keepRecorderFolderStructure;
 
 		// コンストラクタ
-		public RecorderInformation(IOLDMOlympusDeviceInfo2 olympusInfo)
+		public RecorderInformation(IOLDMMinozaDeviceInfo2 olympusInfo)
 		{
 			olympusInfoInterface = olympusInfo;
 

@@ -367,7 +367,14 @@ namespace DSS.DeviceOperation
 
             if( audioControlInterface != null )
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(audioControlInterface);
+                try
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(audioControlInterface);
+                }
+                catch (Exception)
+                {
+                    System.Diagnostics.Trace.WriteLine("ERR : Release Audio");
+                }
                 audioControlInterface = null;
             }
 

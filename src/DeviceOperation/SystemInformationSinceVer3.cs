@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
-using weltaro = OLYMPUS.DeviceManager.Interop;
 
 namespace DSS.DeviceOperation
 {
@@ -38,7 +37,7 @@ namespace DSS.DeviceOperation
         #region ■ オリンパスデバイスマネージャのインターフェイス ■
 
         /// <summary>オリンパスデバイス情報</summary>
-        private weltaro.IOLDMOlympusDeviceInfo2 olympusInterface;
+        private weltaro.IOLDMMinozaDeviceInfo2 olympusInterface;
         /// <summary>BasicGeneral</summary>
         private weltaro.IOLDMBasicGeneralSetting2 basicGeneralSettingInterface;
         /// <summary>BasicPlayback</summary>
@@ -101,7 +100,7 @@ namespace DSS.DeviceOperation
         /// <param name="olympusInfo">オリンパスデバイスマネージャインターフェース</param>
         /// <param name="basicGeneral">オリンパスデバイスマネージャのBasicGeneralインターフェース</param>
         /// <param name="recorderInformation">録音機情報</param>
-        public SystemInformationSinceVer3(weltaro.IOLDMOlympusDeviceInfo2 olympusInfo,
+        public SystemInformationSinceVer3(weltaro.IOLDMMinozaDeviceInfo2 olympusInfo,
                            weltaro.IOLDMBasicGeneralSetting2 basicGeneral,
                            RecorderInformation recorderInformation)
         {

@@ -824,7 +824,14 @@ namespace DSS.DeviceOperation
         {
             if (directrecInterface != null)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(directrecInterface);
+                try
+                {
+                    System.Runtime.InteropServices.Marshal.ReleaseComObject(directrecInterface);
+                }
+                catch (Exception)
+                {
+                    System.Diagnostics.Trace.WriteLine("ERR : Release Directrec");
+                }
                 directrecInterface = null;
             }
 

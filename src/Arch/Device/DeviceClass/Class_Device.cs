@@ -39,6 +39,28 @@ namespace DSS.DeviceOperation
         private const uint DMGR_MODE_AUDIO = 3;
         private const uint DMGR_MODE_COMPOSITE = 4;
 
+        /// <summary>
+        /// デバイスモード判定用ビット
+        /// <remarks>
+        /// GetMode の値（DM_MODE_*）およびデバイスイベント値（接続・切断した機能の DM_MODE_* ビット）と AND する
+        /// </remarks>
+        /// </summary>
+        public enum DeviceMode : uint
+        {
+            /// <summary>該当なし</summary>
+            NoSupport = DM_MODE_UK,
+            /// <summary>マスストレージ（MSC）機能</summary>
+            MessageOnly = DM_MODE_MASS_STORAGE,
+            /// <summary>ストレージ以外の機能（イベント値と AND して 0 ならストレージのみ）</summary>
+            StorageOnly = DM_MODE_HID | DM_MODE_AUDIO | DM_MODE_COMPOSITE,
+            /// <summary>コンポジット（HID とストレージを同時に持つ）</summary>
+            MsgStorage = DM_MODE_COMPOSITE,
+            /// <summary>オーディオ機能（HID・オーディオ）</summary>
+            MsgStorageAudio = DM_MODE_HID | DM_MODE_AUDIO,
+            /// <summary>モード変更中（AuthorID の長さと同じビット）</summary>
+            SingleMode = AUTHORID_MAX_LEN,
+        }
+
         #endregion
 
         //************************

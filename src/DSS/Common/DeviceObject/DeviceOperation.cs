@@ -276,6 +276,8 @@ namespace DSS.DeviceOperation
     /// </summary>
     public enum ButtonNotifyEventKind
     {
+        /// <summary>未サポート</summary>
+        UnSupport = 250,
         /// <summary>NONE</summary>
         None = 0x00,
         /// <summary>押したとき</summary>
@@ -361,6 +363,17 @@ namespace DSS.DeviceOperation
         /// <summary>日月年</summary>
         dmy = 0x02,
     };
+
+    /// <summary>
+    /// デバイスマネージャのデバイスモード（COLDMDevice.Mode）
+    /// </summary>
+    public enum DeviceMode : uint
+    {
+        /// <summary>マスストレージ</summary>
+        COLDeviceMSC = 0x01,
+        /// <summary>PTP/MTP</summary>
+        COLDevicePTPMTP = 0x05,
+    }
 
     public enum DeviceObjectKind
     {
@@ -489,6 +502,8 @@ namespace DSS.DeviceOperation
     {
         /// <summary>機種名</summary>
         ModelName = 0x0000,
+        /// <summary>デバイス情報（機種名）</summary>
+        DeviceInfo = ModelName,
         /// <summary>ファームウェアバージョン</summary>
         FirmwareVersion = 0x0002,
         /// <summary>ユーザID</summary>
@@ -555,6 +570,11 @@ namespace DSS.DeviceOperation
         AthorAudio = 257,
         /// <summary>AR</summary>
         AthorFootPedal = 258,
+
+        /// <summary>その他（Athor*/NotMinoza）判定用ビット</summary>
+        Other = 0x100,
+        /// <summary>Audio設定用デバイス（AthorAudio）判定用ビット</summary>
+        Audio = 0x100,
     }
 
     /// <summary>
@@ -578,6 +598,20 @@ namespace DSS.DeviceOperation
         FolderF = 0x0006,
         /// <summary>G</summary>
         FolderG = 0x0007,
+        /// <summary>A</summary>
+        VOICE1 = FolderA,
+        /// <summary>B</summary>
+        VOICE2 = FolderB,
+        /// <summary>C</summary>
+        VOICE3 = FolderC,
+        /// <summary>D</summary>
+        VOICE4 = FolderD,
+        /// <summary>E</summary>
+        VOICE5 = FolderE,
+        /// <summary>F</summary>
+        VOICE6 = FolderF,
+        /// <summary>G</summary>
+        VOICE7 = FolderG,
         /// <summary>フォルダ数</summary>
         FolderEndNo = 0x0007,
     }
@@ -608,6 +642,8 @@ namespace DSS.DeviceOperation
     {
         /// <summary>なし</summary>
         Disable = 0x00,
+        /// <summary>なし</summary>
+        None = Disable,
         /// <summary>インデックス</summary>
         Index = 0x02,
         /// <summary>優先</summary>
@@ -1113,6 +1149,46 @@ namespace DSS.DeviceOperation
     }
 
     /// <summary>
+    /// 	IEnumMicrophoneDevice (AudioProc.dll のマイクデバイス列挙)
+    /// </summary>
+    [ComImport,
+     Guid("6A2B3C4D-1E0F-4A5B-9C8D-7E6F5A4B3C21"),
+     InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    interface IEnumMicrophoneDevice
+    {
+        [PreserveSig]
+        Int32 GetCount();
+        [PreserveSig]
+        Int32 GetDeviceName([In, MarshalAs(UnmanagedType.I4)] Int32 index, [MarshalAs(UnmanagedType.LPWStr)] out String deviceName);
+        [PreserveSig]
+        Int32 GetStandardDevice();
+        [PreserveSig]
+        Int32 FindDeviceName([In, MarshalAs(UnmanagedType.LPWStr)] String deviceName);
+        [PreserveSig]
+        Int32 Compare(ref IEnumMicrophoneDevice pTarget);
+    }
+
+    /// <summary>
+    /// 	IEnumSpeakerDevice (AudioProc.dll のスピーカーデバイス列挙)
+    /// </summary>
+    [ComImport,
+     Guid("6A2B3C4D-1E0F-4A5B-9C8D-7E6F5A4B3C22"),
+     InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+    interface IEnumSpeakerDevice
+    {
+        [PreserveSig]
+        Int32 GetCount();
+        [PreserveSig]
+        Int32 GetDeviceName([In, MarshalAs(UnmanagedType.I4)] Int32 index, [MarshalAs(UnmanagedType.LPWStr)] out String deviceName);
+        [PreserveSig]
+        Int32 GetStandardDevice();
+        [PreserveSig]
+        Int32 FindDeviceName([In, MarshalAs(UnmanagedType.LPWStr)] String deviceName);
+        [PreserveSig]
+        Int32 Compare(ref IEnumSpeakerDevice pTarget);
+    }
+
+    /// <summary>
     /// 常時点灯時の入力ボタン時の初期値設定
     /// </summary>
     public enum InputButtonDefault
@@ -1138,6 +1214,8 @@ namespace DSS.DeviceOperation
         Device = 0x00,
         /// <summary>ソフト制御</summary>
         Command = 0x01,
+        /// <summary>PC制御（ソフト制御）</summary>
+        PC = Command,
     }
 
     /// <summary>
@@ -1324,6 +1402,15 @@ namespace DSS.DeviceOperation
         RemovableDrive = 0x00030001,
         /// <summary>ODI機器であるが印象機器でない</summary>
         NoneOdiDevice = 0x00030002,
+    }
+
+    /// <summary>
+    /// デバイスマネージャの機器種別（COLDMDevice.DeviceType）
+    /// </summary>
+    public enum OLDMDeviceType : uint
+    {
+        /// <summary>ストレージ機器（ODI機種の録音機 = DeviceTypeKind.MinozaODI）</summary>
+        COLDMDeviceTypeStorage = 0x04,
     }
 
     /// <summary>
@@ -1636,6 +1723,59 @@ namespace DSS.DeviceOperation
     }
 
     /// <summary>
+    /// 表示サポート情報（ボイスモード再生画面・録音画面）のビット
+    /// <remarks>
+    /// 再生画面は SupportVoiceModePlay、録音画面は SupportVoiceModeRec と同じビット
+    /// </remarks>
+    /// </summary>
+    public enum RecorderOption : uint
+    {
+        /// <summary>再生時間</summary>
+        PlaybackTime = 0x0001,
+        /// <summary>シークバー</summary>
+        SeekBar = 0x0002,
+        /// <summary>録音長</summary>
+        FileLength = 0x0004,
+        /// <summary>ファイル名</summary>
+        FileName = 0x0008,
+        /// <summary>タグ情報</summary>
+        TagInfo = 0x0010,
+        /// <summary>録音年月日</summary>
+        RecDate = 0x0020,
+        /// <summary>録音時刻</summary>
+        RecTime = 0x0040,
+        /// <summary>録音年月日時刻</summary>
+        RecDateTime = 0x0080,
+        /// <summary>コメント</summary>
+        Comment = 0x0100,
+        /// <summary>録音残量時間</summary>
+        RemainingRecordingTime = 0x0200,
+        /// <summary>業務区分</summary>
+        Worktype = 0x0400,
+        /// <summary>時計表示</summary>
+        Time = 0x0800,
+        /// <summary>カウントダウン表示（下段表示あり）</summary>
+        ProgressDirection = 0x8000,
+        /// <summary>レベルメーター（録音画面）</summary>
+        LevelMeter = 0x0001,
+        /// <summary>メモリーバー（録音画面）</summary>
+        MemoryBar = 0x0002,
+        /// <summary>録音経過時間（録音画面）</summary>
+        RecordingTime = 0x0004,
+    }
+
+    /// <summary>
+    /// 戻りスキップ・送りスキップ対応設定
+    /// </summary>
+    public enum RecordingTimeSetting : uint
+    {
+        /// <summary>未サポート</summary>
+        Unsupport = 0x00FA,
+        /// <summary>時間単位の設定（インデックスで設定）</summary>
+        Time = 0xFAFA,
+    }
+
+    /// <summary>
     /// REW再生機能設定値
     /// </summary>
     public enum RewMode
@@ -1856,6 +1996,8 @@ namespace DSS.DeviceOperation
     [Flags]
     public enum SupportAudioFunction : uint
     {
+        /// <summary>なし</summary>
+        None = 0x00000000,
         /// <summary>マイクセンス・標準</summary>
         MicSenseDefault = 0x00000001,
         /// <summary>マイクセンス・音声認識</summary>
@@ -2407,5 +2549,30 @@ namespace DSS.DeviceOperation
         Middle = 0x01,
         /// <summary>高</summary>
         High = 0x02,
+    }
+
+    /// <summary>
+    /// 音声認識設定値
+    /// </summary>
+    public enum VoiceRecognitionSetting : byte
+    {
+    }
+
+    /// <summary>
+    /// ボリュームコントロール設定値
+    /// </summary>
+    public enum VolumeControl : uint
+    {
+        /// <summary>未サポート</summary>
+        UnSupport = 250,
+        /// <summary>無効</summary>
+        Disable = 0x00,
+    }
+
+    /// <summary>
+    /// 音楽再生時のWOWパラメータ設定値
+    /// </summary>
+    public enum WowParameter : byte
+    {
     }
 }

@@ -42,7 +42,7 @@ namespace DSS.DeviceOperation
         #endregion << Local Class >>
 
         #region <<Class local variable>>
-        private IOLDMOlympusDeviceInfo2 olympusDeviceInterface;
+        private IOLDMMinozaDeviceInfo2 olympusDeviceInterface;
 
         // Recorder
         private RecorderInformation recorderInfoClass;
@@ -147,7 +147,7 @@ namespace DSS.DeviceOperation
         /// Initialize an instance of <see cref="ODIDevice"/> class.
         /// </summary>
         /// <param name="olympusDeviceInfo">Interface of olympus device manager.</param>
-        public ODIDevice(IOLDMOlympusDeviceInfo2 olympusDeviceInfo)
+        public ODIDevice(IOLDMMinozaDeviceInfo2 olympusDeviceInfo)
         {
             // For Thread-Safe update.
             invokeControl = new System.Windows.Forms.Control();

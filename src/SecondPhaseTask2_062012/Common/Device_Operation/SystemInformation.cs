@@ -9,7 +9,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// デバイス情報インターフェイスポインタ
         /// </summary>
-        private weltaro.IOLDMOlympusDeviceInfo2 olympusInterface;
+        private weltaro.IOLDMMinozaDeviceInfo2 olympusInterface;
 
         /// <summary>
         /// DVR‐S1互換一般メニュークラス
@@ -53,7 +53,7 @@ namespace DSS.DeviceOperation
         /// </summary>
         /// <param name="olympusInfo">デバイス情報インターフェイスポインタ</param>
         /// <param name="recorderInformation">レコーダー情報</param>
-        public SystemInformation(weltaro.IOLDMOlympusDeviceInfo2 olympusInfo, RecorderInformation recorderInformation)
+        public SystemInformation(weltaro.IOLDMMinozaDeviceInfo2 olympusInfo, RecorderInformation recorderInformation)
         {
             this.olympusInterface = olympusInfo;
             this.recorderInformationClass = recorderInformation;

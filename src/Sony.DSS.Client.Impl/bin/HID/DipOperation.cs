@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Sony.DSS.HID;
 using DSS.DeviceOperation;
 
 namespace DSS.DeviceOperation

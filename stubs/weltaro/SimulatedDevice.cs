@@ -1,0 +1,487 @@
+//------------------------------------------------------------------------------
+// Olympus Device Manager の代替（スタンドイン）：シミュレートされた機器
+//
+// 一台の機器の設定をひとつのプロパティストアに持ち、機器の種類が持つ
+// weltaro インターフェイスをすべてその上に提供する（RealProxy）。
+// 書いた値は読み返せ、Set()/Flush() はそれを保ち、Reset() は工場出荷値に戻す。
+// 工場出荷値は Defaults に、機器ごとに上書きもできる（SetDefault）。
+//------------------------------------------------------------------------------
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+
+namespace weltaro
+{
+	/// <summary>
+	/// シミュレートされた機器一台（設定ストア）
+	/// </summary>
+	public class SimulatedDevice
+	{
+		internal const uint VENDER_ID = 0x07B4;
+
+		[DllImport("AudioProc.dll", CharSet = CharSet.Unicode)]
+		private static extern int AP_AddEndpoint(int kind, string name);
+
+		[DllImport("AudioProc.dll", CharSet = CharSet.Unicode)]
+		private static extern int AP_RemoveEndpoint(int kind, string name);
+
+		// 同じ名前で同時につながっているエンドポイントの数（Windows の「2- 」付番を真似る）
+		private static readonly Dictionary<string, int> endpointCount = new Dictionary<string, int>();
+
+		// ストレージ系・HID 系・オーディオ系のインターフェイス（それ以外は ODI インターフェイス）
+		private static readonly Type[] storageTypes = { typeof(IOLDMStorageOperation), typeof(IOLDMDVRConfiguration),
+			typeof(IOLDMDVRConfiguration2), typeof(IOLDMDVRConfiguration3) };
+		private static readonly Type[] hidTypes = { typeof(IOLDMHIDOperation) };
+		private static readonly Type[] directrecTypes = { typeof(IOLDMDirectrecConfiguration3) };
+		private static readonly Type[] audioTypes = { typeof(IOLDMAudioControl2) };
+
+		private readonly object lockStore = new object();
+		private readonly Dictionary<string, object> defaults;
+		private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+		private readonly Dictionary<Type, object> proxies = new Dictionary<Type, object>();
+		private readonly Dictionary<uint, IOLDMButtonNotification> buttonSinks = new Dictionary<uint, IOLDMButtonNotification>();
+		private readonly List<string> commits = new List<string>();
+		private readonly List<KeyValuePair<int, string>> endpoints = new List<KeyValuePair<int, string>>();
+		private uint nextCookie = 1;
+
+		public SimulatedDevice(SimulatedDeviceKind kind, string modelName, string serialNumber)
+		{
+			Kind = kind;
+			ModelName = modelName;
+			SerialNumber = serialNumber;
+			defaults = SimulatedDeviceDefaults.Create(kind, modelName, serialNumber);
+		}
+
+		public SimulatedDeviceKind Kind { get; private set; }
+
+		public string ModelName { get; private set; }
+
+		public string SerialNumber { get; private set; }
+
+		/// <summary>COLDMDevice.DeviceType（4 ODI, 1 ダイレクトレック）</summary>
+		public uint DeviceType
+		{
+			get { return Kind == SimulatedDeviceKind.OdiRecorder ? 4u : 1u; }
+		}
+
+		/// <summary>対応モード（0x1 ストレージ, 0x2 HID, 0x4 オーディオ, 0x8 コンポジット）</summary>
+		public uint SupportMode
+		{
+			get { return Kind == SimulatedDeviceKind.OdiRecorder ? 0x0Fu : 0x06u; }
+		}
+
+		public uint HIDProductID
+		{
+			get { return Convert.ToUInt32(GetValue("ProductIDSub")); }
+		}
+
+		public uint StorageProductID
+		{
+			get { return Convert.ToUInt32(GetValue("ProductID")); }
+		}
+
+		public uint FirmwareVersion
+		{
+			get { return 0x00010002; }
+		}
+
+		public uint FirmwareVersionSub
+		{
+			get { return 0x00000003; }
+		}
+
+		/// <summary>
+		/// Set()/Flush() の呼ばれた順の記録（"インターフェイス名.Set" / "インターフェイス名.Flush"）
+		/// </summary>
+		public string[] Commits
+		{
+			get { lock (lockStore) { return commits.ToArray(); } }
+		}
+
+		/// <summary>
+		/// 工場出荷値を変える（"名前"、"インターフェイス名.名前"、表は "名前[i]"）
+		/// </summary>
+		public void SetDefault(string key, object value)
+		{
+			lock (lockStore)
+			{
+				defaults[key] = value;
+			}
+		}
+
+		/// <summary>
+		/// 現在の値を読む（キーは SetDefault と同じ）
+		/// </summary>
+		public object GetValue(string key)
+		{
+			lock (lockStore)
+			{
+				object value;
+				if (values.TryGetValue(key, out value) || defaults.TryGetValue(key, out value))
+				{
+					return value;
+				}
+				return null;
+			}
+		}
+
+		internal IntPtr QueryFunctionInterface(COLDMDevice dmDevice, Guid iid)
+		{
+			Type type = FindInterface(iid);
+			if (type == null)
+			{
+				return IntPtr.Zero;
+			}
+			bool served = false;
+			if (Kind == SimulatedDeviceKind.OdiRecorder && dmDevice.HasStorage)
+			{
+				served |= Array.IndexOf(storageTypes, type) >= 0;
+			}
+			if (dmDevice.HasHID)
+			{
+				served |= Array.IndexOf(hidTypes, type) >= 0;
+				served |= Kind == SimulatedDeviceKind.Directrec && Array.IndexOf(directrecTypes, type) >= 0;
+			}
+			if (dmDevice.HasAudio)
+			{
+				served |= Array.IndexOf(audioTypes, type) >= 0;
+			}
+			return served ? GetInterface(type) : IntPtr.Zero;
+		}
+
+		internal IntPtr QueryODIInterface(Guid iid)
+		{
+			Type type = FindInterface(iid);
+			if (type == null || Kind != SimulatedDeviceKind.OdiRecorder
+				|| Array.IndexOf(hidTypes, type) >= 0 || Array.IndexOf(directrecTypes, type) >= 0
+				|| Array.IndexOf(audioTypes, type) >= 0 || Array.IndexOf(storageTypes, type) >= 0
+				|| type == typeof(IOLDeviceManager) || type == typeof(IOLDMDeviceNotification)
+				|| type == typeof(IOLDMButtonNotification))
+			{
+				return IntPtr.Zero;
+			}
+			return GetInterface(type);
+		}
+
+		internal object GetProxy(Type type)
+		{
+			lock (lockStore)
+			{
+				object proxy;
+				if (!proxies.TryGetValue(type, out proxy))
+				{
+					proxy = new SimulatedInterface(this, type).GetTransparentProxy();
+					proxies.Add(type, proxy);
+				}
+				return proxy;
+			}
+		}
+
+		private IntPtr GetInterface(Type type)
+		{
+			return Marshal.GetComInterfaceForObject(GetProxy(type), type);
+		}
+
+		private static Type FindInterface(Guid iid)
+		{
+			foreach (Type type in typeof(SimulatedDevice).Assembly.GetTypes())
+			{
+				if (type.IsInterface && type.Namespace == "weltaro" && type.GUID == iid)
+				{
+					return type;
+				}
+			}
+			return null;
+		}
+
+		//------------------------------
+		// プロパティストア
+		//------------------------------
+
+		internal object Read(string key, Type type)
+		{
+			object value = GetValue(key);
+			if (value == null)
+			{
+				return type == typeof(string) ? "" : (type.IsValueType ? Activator.CreateInstance(type) : null);
+			}
+			if (value.GetType() != type && value is IConvertible && type != typeof(object))
+			{
+				value = Convert.ChangeType(value, type);
+			}
+			return value;
+		}
+
+		internal void Write(string key, object value)
+		{
+			lock (lockStore)
+			{
+				values[key] = value;
+			}
+		}
+
+		internal bool HasDefault(string key)
+		{
+			lock (lockStore)
+			{
+				return defaults.ContainsKey(key);
+			}
+		}
+
+		internal void Commit(string interfaceName, string kind)
+		{
+			lock (lockStore)
+			{
+				commits.Add(interfaceName + "." + kind);
+			}
+		}
+
+		/// <summary>
+		/// 指定の名前で始まる値を工場出荷値に戻す（null ならすべて）
+		/// </summary>
+		internal void ResetValues(ICollection<string> names)
+		{
+			lock (lockStore)
+			{
+				foreach (string key in new List<string>(values.Keys))
+				{
+					if (names == null || names.Contains(SimulatedInterface.BaseName(key)))
+					{
+						values.Remove(key);
+					}
+				}
+			}
+		}
+
+		//------------------------------
+		// ボタン通知
+		//------------------------------
+
+		internal uint AdviseButton(IOLDMButtonNotification sink)
+		{
+			lock (lockStore)
+			{
+				buttonSinks.Add(nextCookie, sink);
+				return nextCookie++;
+			}
+		}
+
+		internal void UnadviseButton(uint cookie)
+		{
+			lock (lockStore)
+			{
+				buttonSinks.Remove(cookie);
+			}
+		}
+
+		internal void NotifyButton(uint buttonKind, uint eventKind)
+		{
+			IOLDMButtonNotification[] sinks;
+			lock (lockStore)
+			{
+				sinks = new List<IOLDMButtonNotification>(buttonSinks.Values).ToArray();
+			}
+			foreach (IOLDMButtonNotification sink in sinks)
+			{
+				sink.OnButtonChange(buttonKind, eventKind, 0);
+			}
+		}
+
+		//------------------------------
+		// オーディオエンドポイント
+		//------------------------------
+
+		internal void AddAudioEndpoints()
+		{
+			string suffix = Kind == SimulatedDeviceKind.OdiRecorder ? "(DVR)" : "(DR)";
+			AddEndpoint(0, "Microphone (", "MicrophoneControl" + suffix + ")");
+			AddEndpoint(1, "Speaker (", "SpeakerControl" + suffix + ")");
+		}
+
+		internal void RemoveAudioEndpoints()
+		{
+			lock (endpointCount)
+			{
+				foreach (KeyValuePair<int, string> endpoint in endpoints)
+				{
+					endpointCount.Remove(endpoint.Key + endpoint.Value);
+					AP_RemoveEndpoint(endpoint.Key, endpoint.Value);
+				}
+				endpoints.Clear();
+			}
+		}
+
+		private void AddEndpoint(int kind, string prefix, string baseName)
+		{
+			lock (endpointCount)
+			{
+				// 同名のエンドポイントが既にあれば「2- 」のように番号を付ける
+				int number = 1;
+				string name = prefix + baseName;
+				while (endpointCount.ContainsKey(kind + name))
+				{
+					number++;
+					name = prefix + number + "- " + baseName;
+				}
+				endpointCount[kind + name] = 1;
+				endpoints.Add(new KeyValuePair<int, string>(kind, name));
+				AP_AddEndpoint(kind, name);
+			}
+		}
+	}
+
+	/// <summary>
+	/// 機器のひとつのインターフェイス。呼び出しを機器の設定ストアへの読み書きに変える。
+	/// </summary>
+	internal class SimulatedInterface : RealProxy, IRemotingTypeInfo
+	{
+		private readonly SimulatedDevice device;
+		private readonly Type type;
+
+		// 別のインターフェイスで同じ値を指す名前
+		private static readonly Dictionary<string, string> aliases = new Dictionary<string, string>
+		{
+			{ "UserID", "AuthorID" },
+		};
+
+		public SimulatedInterface(SimulatedDevice device, Type type)
+			: base(type)
+		{
+			this.device = device;
+			this.type = type;
+		}
+
+		public string TypeName
+		{
+			get { return type.FullName; }
+			set { }
+		}
+
+		public bool CanCastTo(Type fromType, object o)
+		{
+			return fromType.IsInterface && fromType.Namespace == "weltaro";
+		}
+
+		/// <summary>
+		/// キーから表の添字を除いた名前
+		/// </summary>
+		internal static string BaseName(string key)
+		{
+			int index = key.IndexOf('[');
+			key = index < 0 ? key : key.Substring(0, index);
+			index = key.LastIndexOf('.');
+			return index < 0 ? key : key.Substring(index + 1);
+		}
+
+		public override IMessage Invoke(IMessage msg)
+		{
+			IMethodCallMessage call = (IMethodCallMessage)msg;
+			MethodInfo method = (MethodInfo)call.MethodBase;
+			object[] args = call.Args;
+			object result = null;
+			try
+			{
+				result = Dispatch(method, args);
+			}
+			catch (Exception e)
+			{
+				return new ReturnMessage(e, call);
+			}
+			return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+		}
+
+		private object Dispatch(MethodInfo method, object[] args)
+		{
+			string interfaceName = method.DeclaringType.Name;
+			switch (method.Name)
+			{
+				case "QueryODIInterface":
+				case "QueryMinozaDeviceInfoEx":
+				{
+					Guid iid = (Guid)args[0];
+					args[1] = iid == typeof(IOLDMMinozaDeviceInfo2).GUID || iid == typeof(IOLDMMinozaDeviceInfo).GUID
+						? Marshal.GetComInterfaceForObject(device.GetProxy(typeof(IOLDMMinozaDeviceInfo2)), typeof(IOLDMMinozaDeviceInfo2))
+						: device.QueryODIInterface(iid);
+					return null;
+				}
+				case "QueryMinozaDeviceInfo":
+					args[0] = device.GetProxy(typeof(IOLDMMinozaDeviceInfo2));
+					return null;
+				case "Advise":
+					args[1] = device.AdviseButton((IOLDMButtonNotification)args[0]);
+					return null;
+				case "Unadvise":
+					device.UnadviseButton((uint)args[0]);
+					return null;
+				case "Set":
+				case "Flush":
+					device.Commit(type.Name, method.Name);
+					return null;
+				case "Reset":
+					// 機器全体（IOLDMMinozaDeviceInfo）のリセットはすべての設定を戻す
+					device.ResetValues(typeof(IOLDMMinozaDeviceInfo).IsAssignableFrom(type) ? null : MemberNames(type));
+					device.Commit(type.Name, method.Name);
+					return null;
+			}
+
+			bool getter = method.Name.StartsWith("get_");
+			bool setter = method.Name.StartsWith("set_");
+			if (!getter && !setter)
+			{
+				throw new NotImplementedException(interfaceName + "." + method.Name);
+			}
+			string name = method.Name.Substring(4);
+			string alias;
+			if (aliases.TryGetValue(name, out alias))
+			{
+				name = alias;
+			}
+			int indexCount = setter ? args.Length - 1 : args.Length;
+			string key = name;
+			if (indexCount > 0)
+			{
+				string[] index = new string[indexCount];
+				for (int i = 0; i < indexCount; i++)
+				{
+					index[i] = Convert.ToString(args[i]);
+				}
+				key += "[" + string.Join(",", index) + "]";
+			}
+			// インターフェイス固有の値（Version など）があればそちらを使う
+			string qualified = interfaceName + "." + name;
+			if (device.HasDefault(qualified) || device.HasDefault(interfaceName + "." + key))
+			{
+				key = interfaceName + "." + key;
+			}
+			if (getter)
+			{
+				return device.Read(key, method.ReturnType);
+			}
+			device.Write(key, args[args.Length - 1]);
+			return null;
+		}
+
+		private static ICollection<string> MemberNames(Type type)
+		{
+			List<string> names = new List<string>();
+			List<Type> types = new List<Type>(type.GetInterfaces());
+			types.Add(type);
+			foreach (Type t in types)
+			{
+				foreach (MethodInfo m in t.GetMethods())
+				{
+					if (m.Name.StartsWith("get_") || m.Name.StartsWith("set_"))
+					{
+						string name = m.Name.Substring(4);
+						names.Add(aliases.ContainsKey(name) ? aliases[name] : name);
+					}
+				}
+			}
+			return names;
+		}
+	}
+}
