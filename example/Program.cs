@@ -51,7 +51,7 @@ namespace DSS.DeviceOperation.Example
 					ResultCode result = devices[0].SetAuthorID(args[0]);
 					string authorID;
 					devices[0].GetAuthorID(out authorID);
-					Console.WriteLine("SetAuthorID({0}): {1}, author ID now {2}", args[0], result, authorID);
+					Console.WriteLine("SetAuthorID({0}): {1}, author ID now {2}", args[0], result == ResultCode.MINOZA_SUCCESS ? "ok" : result.ToString(), authorID);
 				}
 
 				controller.Dispose();
