@@ -38,6 +38,8 @@ namespace weltaro
 		private static readonly Type[] hidTypes = { typeof(IOLDMHIDOperation) };
 		private static readonly Type[] directrecTypes = { typeof(IOLDMDirectrecConfiguration3) };
 		private static readonly Type[] audioTypes = { typeof(IOLDMAudioControl2) };
+		private static readonly Type[] dealerTypes = { typeof(IOLDMFunctionCustomizeInfo), typeof(IOLDMCustomizeButtonInfo),
+			typeof(IOLDMFootPedalOperation), typeof(IOLDMOptionItemNameTable), typeof(IOLDMGreetingMessageTable) };
 
 		private readonly object lockStore = new object();
 		private readonly Dictionary<string, object> defaults;
@@ -161,6 +163,11 @@ namespace weltaro
 				|| Array.IndexOf(audioTypes, type) >= 0 || Array.IndexOf(storageTypes, type) >= 0
 				|| type == typeof(IOLDeviceManager) || type == typeof(IOLDMDeviceNotification)
 				|| type == typeof(IOLDMButtonNotification))
+			{
+				return IntPtr.Zero;
+			}
+			// ディーラーオプションの無い機器（DealerOptionInf == 0xFA）はディーラー表を持たない
+			if (Array.IndexOf(dealerTypes, type) >= 0 && Convert.ToByte(GetValue("DealerOptionInf")) == 0xFA)
 			{
 				return IntPtr.Zero;
 			}
@@ -417,6 +424,22 @@ namespace weltaro
 				case "Unadvise":
 					device.UnadviseButton((uint)args[0]);
 					return null;
+				case "GetIconData":
+				{
+					// out byte：呼び出し側には先頭の 1 バイトだけが返る
+					byte[] data = device.GetValue("IconData") as byte[];
+					args[0] = data != null && data.Length > 0 ? data[0] : (byte)0;
+					return null;
+				}
+				case "get_EnumVoiceGuidanceFile":
+				{
+					// 列挙：呼ぶたびに次のファイル名 "EnumVoiceGuidanceFile[i]"（最後の次は先頭に戻る）
+					int count = Convert.ToInt32(device.GetValue("NumOfVoiceGuidanceFile"));
+					int next = Convert.ToInt32(device.GetValue("EnumVoiceGuidanceFile"));
+					args[0] = count > 0 ? device.GetValue("EnumVoiceGuidanceFile[" + next + "]") : null;
+					device.Write("EnumVoiceGuidanceFile", count > 0 ? (next + 1) % count : 0);
+					return (byte)0;
+				}
 				case "Set":
 				case "Flush":
 					device.Commit(type.Name, method.Name);
