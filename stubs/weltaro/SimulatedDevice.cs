@@ -248,20 +248,35 @@ namespace weltaro
 		}
 
 		/// <summary>
-		/// 指定の名前で始まる値を工場出荷値に戻す（null ならすべて）
+		/// インターフェイスの指定の名前の値を工場出荷値に戻す（null ならすべて）
 		/// </summary>
-		internal void ResetValues(ICollection<string> names)
+		internal void ResetValues(string interfaceName, ICollection<string> names)
 		{
 			lock (lockStore)
 			{
 				foreach (string key in new List<string>(values.Keys))
 				{
-					if (names == null || names.Contains(SimulatedInterface.BaseName(key)))
+					if (names == null || (names.Contains(SimulatedInterface.BaseName(key)) && IsOwnKey(interfaceName, key)))
 					{
 						values.Remove(key);
 					}
 				}
 			}
+		}
+
+		/// <summary>
+		/// キーがそのインターフェイスの項目を指すか（他のインターフェイス固有のキーと、
+		/// このインターフェイスが固有のキーで持つ名前の共通キーは指さない）
+		/// </summary>
+		private bool IsOwnKey(string interfaceName, string key)
+		{
+			int index = key.IndexOf('[');
+			string name = index < 0 ? key : key.Substring(0, index);
+			if (name.IndexOf('.') >= 0)
+			{
+				return name.StartsWith(interfaceName + ".");
+			}
+			return !defaults.ContainsKey(interfaceName + "." + name) && !defaults.ContainsKey(interfaceName + "." + key);
 		}
 
 		//------------------------------
@@ -444,9 +459,17 @@ namespace weltaro
 				case "Flush":
 					device.Commit(type.Name, method.Name);
 					return null;
+				case "ChangePINCode":
+					// 旧 PIN が今の PIN と違えば機器は受け付けない
+					if (Convert.ToString(device.GetValue("PINCode")) != (string)args[0])
+					{
+						throw new COMException("PIN code mismatch", unchecked((int)0x80004005));
+					}
+					device.Write("PINCode", args[1]);
+					return null;
 				case "Reset":
 					// 機器全体（IOLDMMinozaDeviceInfo）のリセットはすべての設定を戻す
-					device.ResetValues(typeof(IOLDMMinozaDeviceInfo).IsAssignableFrom(type) ? null : MemberNames(type));
+					device.ResetValues(interfaceName, typeof(IOLDMMinozaDeviceInfo).IsAssignableFrom(method.DeclaringType) ? null : MemberNames(method.DeclaringType));
 					device.Commit(type.Name, method.Name);
 					return null;
 			}

@@ -141,7 +141,7 @@ namespace weltaro
 
 		public string Product
 		{
-			get { return device.ModelName; }
+			get { return Convert.ToString(device.GetValue("ModelName")); }
 		}
 
 		public string Manufacture
