@@ -647,155 +647,26 @@ namespace DSS.DeviceOperation
             }
 
             FunctionID[] functionList = null;
-            bool ret = false;
 
             //「新規」モードにおける操作
-            if (functionButton.functionAtNewModeList != null)
-            {
-                if (functionButton.functionAtNewModeList.Length > numOfFunctionButton)
-                {
-                    error = true;
-                }
-                else
-                {
-                    GetEnableFunctionIDListAtNewMode(out functionList, version);
-                    for (ushort i = 0; i < functionButton.functionAtNewModeList.Length; i++)
-                    {
-                        if (functionButton.functionAtNewModeList[i] == FunctionID.UnSupport)
-                        {
-                            continue;
-                        }
-
-                        ret = IsFunctionForList(functionButton.functionAtNewModeList[i], functionList);
-                        if (ret == false)
-                        {
-                            error = true;
-                        }
-                        else
-                        {
-                            try
-                            {
-                                functionButtonSettingInterface.set_FunctionAtNewMode(i, (byte)functionButton.functionAtNewModeList[i]);
-                            }
-                            catch (Exception)
-                            {
-                                error = true;
-                            }
-                        }
-                    }
-                }
-            }
+            GetEnableFunctionIDListAtNewMode(out functionList, version);
+            error |= SetFunctionListData(functionButton.functionAtNewModeList, numOfFunctionButton, functionList,
+                (i, id) => functionButtonSettingInterface.set_FunctionAtNewMode(i, id));
 
             //「停止」モードにおける操作
-            if (functionButton.functionAtStopModeList != null)
-            {
-                if (functionButton.functionAtStopModeList.Length > numOfFunctionButton)
-                {
-                    error = true;
-                }
-                else
-                {
-                    GetEnableFunctionIDListAtStopMode(out functionList, version);
-                    for (ushort i = 0; i < functionButton.functionAtStopModeList.Length; i++)
-                    {
-                        if (functionButton.functionAtStopModeList[i] == FunctionID.UnSupport)
-                        {
-                            continue;
-                        }
-
-                        ret = IsFunctionForList(functionButton.functionAtStopModeList[i], functionList);
-                        if (ret == false)
-                        {
-                            error = true;
-                        }
-                        else
-                        {
-                            try
-                            {
-                                functionButtonSettingInterface.set_FunctionAtStopMode(i, (byte)functionButton.functionAtStopModeList[i]);
-                            }
-                            catch (Exception)
-                            {
-                                error = true;
-                            }
-                        }
-                    }
-                }
-            }
+            GetEnableFunctionIDListAtStopMode(out functionList, version);
+            error |= SetFunctionListData(functionButton.functionAtStopModeList, numOfFunctionButton, functionList,
+                (i, id) => functionButtonSettingInterface.set_FunctionAtStopMode(i, id));
 
             //「録音」モードにおける操作
-            if (functionButton.functionAtRecModeList != null)
-            {
-                if (functionButton.functionAtRecModeList.Length > numOfFunctionButton)
-                {
-                    error = true;
-                }
-                else
-                {
-                    GetEnableFunctionIDListAtRecMode(out functionList);
-                    for (ushort i = 0; i < functionButton.functionAtRecModeList.Length; i++)
-                    {
-                        if (functionButton.functionAtRecModeList[i] == FunctionID.UnSupport)
-                        {
-                            continue;
-                        }
-
-                        ret = IsFunctionForList(functionButton.functionAtRecModeList[i], functionList);
-                        if (ret == false)
-                        {
-                            error = true;
-                        }
-                        else
-                        {
-                            try
-                            {
-                                functionButtonSettingInterface.set_FunctionAtRecMode(i, (byte)functionButton.functionAtRecModeList[i]);
-                            }
-                            catch (Exception)
-                            {
-                                error = true;
-                            }
-                        }
-                    }
-                }
-            }
+            GetEnableFunctionIDListAtRecMode(out functionList);
+            error |= SetFunctionListData(functionButton.functionAtRecModeList, numOfFunctionButton, functionList,
+                (i, id) => functionButtonSettingInterface.set_FunctionAtRecMode(i, id));
 
             //「再生」モードにおける操作
-            if (functionButton.functionAtPlayModeList != null)
-            {
-                if (functionButton.functionAtPlayModeList.Length > numOfFunctionButton)
-                {
-                    error = true;
-                }
-                else
-                {
-                    GetEnableFunctionIDListAtPlayMode(out functionList, version);
-                    for (ushort i = 0; i < functionButton.functionAtPlayModeList.Length; i++)
-                    {
-                        if (functionButton.functionAtPlayModeList[i] == FunctionID.UnSupport)
-                        {
-                            continue;
-                        }
-
-                        ret = IsFunctionForList(functionButton.functionAtPlayModeList[i], functionList);
-                        if (ret == false)
-                        {
-                            error = true;
-                        }
-                        else
-                        {
-                            try
-                            {
-                                functionButtonSettingInterface.set_FunctionAtPlayMode(i, (byte)functionButton.functionAtPlayModeList[i]);
-                            }
-                            catch (Exception)
-                            {
-                                error = true;
-                            }
-                        }
-                    }
-                }
-            }
+            GetEnableFunctionIDListAtPlayMode(out functionList, version);
+            error |= SetFunctionListData(functionButton.functionAtPlayModeList, numOfFunctionButton, functionList,
+                (i, id) => functionButtonSettingInterface.set_FunctionAtPlayMode(i, id));
 
             try
             {
@@ -812,6 +683,52 @@ namespace DSS.DeviceOperation
             }
 
             return true;
+        }
+
+        /// <summary>
+        /// 一つのモードの機能ボタン操作を書き込む（null なら変更しない）
+        /// </summary>
+        /// <param name="list">設定する機能ID（UnSupport は変更しない）</param>
+        /// <param name="numOfFunctionButton">機能ボタン数</param>
+        /// <param name="enableList">そのモードで設定できる機能ID</param>
+        /// <param name="setFunction">書き込み</param>
+        /// <returns>true:エラーあり</returns>
+        private bool SetFunctionListData(FunctionID[] list, ushort numOfFunctionButton, FunctionID[] enableList, Action<ushort, byte> setFunction)
+        {
+            if (list == null)
+            {
+                return false;
+            }
+            if (list.Length > numOfFunctionButton)
+            {
+                return true;
+            }
+
+            bool error = false;
+            for (ushort i = 0; i < list.Length; i++)
+            {
+                if (list[i] == FunctionID.UnSupport)
+                {
+                    continue;
+                }
+
+                if (IsFunctionForList(list[i], enableList) == false)
+                {
+                    error = true;
+                }
+                else
+                {
+                    try
+                    {
+                        setFunction(i, (byte)list[i]);
+                    }
+                    catch (Exception)
+                    {
+                        error = true;
+                    }
+                }
+            }
+            return error;
         }
 
         #endregion

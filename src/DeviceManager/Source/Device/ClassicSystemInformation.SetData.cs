@@ -491,141 +491,27 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         private bool SetCommentTableInfoData( CommentTableInfo commentTable )
         {
-            // 戻り値用
-            Boolean err = false;
-
-            // NumOfMaxCommentList
-            UInt16 maxComment = this.commentTableInfoInterface.NumOfMaxCommentList;
             // CommentSize
             UInt16 commentSize = this.commentTableInfoInterface.CommentSize;
 
-            // CommentEntry[]のチェック
-            Boolean check = true;
-            if( commentTable.commentList == null || commentTable.commentList.Length > maxComment )
-            {
-                check = false;
-            }
-            else
-            {
-                for( Int32 i = 0; i < commentTable.commentList.Length; i++ )
-                {
-                    if( commentTable.commentList[i] == null ||
-                        Encoding.Default.GetBytes( commentTable.commentList[i] ).Length > commentSize )
-                    {
-                        check = false;
-                        break;
-                    }
-                }
-            }
-
-            if( check == false )
-            {
-                // チェック不正
-                err = true;
-            }
-            else
-            {
-                // NumOfCommentEntry
-                try
-                {
-                    this.commentTableInfoInterface.NumOfCommentEntry = (ushort)commentTable.commentList.Length;
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-
-                // CommentEntry[]
-                try
-                {
-                    for( Int32 i = 0; i < commentTable.commentList.Length; i++ )
-                    {
-                        this.commentTableInfoInterface[(ushort)i] = commentTable.commentList[i];
-                    }
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-            }
-
-            // 戻り値判定
-            if( err )
-            {
-                return false;
-            }
-            return true;
+            return SetStringTableData( commentTable.commentList, this.commentTableInfoInterface.NumOfMaxCommentList,
+                entry => entry != null && Encoding.Default.GetBytes( entry ).Length <= commentSize,
+                count => this.commentTableInfoInterface.NumOfCommentEntry = count,
+                ( i, entry ) => this.commentTableInfoInterface[i] = entry );
         }
 
         /// <summary>フォルダテンプレートテーブル情報設定処理</summary>
         /// <param name="folderTable">設定情報</param>
         /// <returns>処理結果</returns>
-        private bool SetFolderTableInfoData(FolderTableInfo folderTable)
+        private bool SetFolderTableInfoData( FolderTableInfo folderTable )
         {
-            // 戻り値用
-            Boolean err = false;
-
-            // NumOfMaxFolderNameTemplate
-            UInt16 maxFolderNameTemplate = this.folderTableInfoInterface.NumOfMaxFolderNameTemplate;
             // FolderNameSize
             UInt16 folderNameSize = this.folderTableInfoInterface.FolderNameSize;
 
-            // FolderTemplateEntry[]のチェック
-            Boolean check = true;
-            if (folderTable.folderTemplateList == null || folderTable.folderTemplateList.Length > maxFolderNameTemplate)
-            {
-                check = false;
-            }
-            else
-            {
-                for (Int32 i = 0; i < folderTable.folderTemplateList.Length; i++)
-                {
-                    if (folderTable.folderTemplateList[i] == null ||
-                        Encoding.Default.GetBytes(folderTable.folderTemplateList[i]).Length > folderNameSize)
-                    {
-                        check = false;
-                        break;
-                    }
-                }
-            }
-
-            if (check == false)
-            {
-                // チェック不正
-                err = true;
-            }
-            else
-            {
-                // NumOfFolderTemplateEntry
-                try
-                {
-                    this.folderTableInfoInterface.NumOfFolderTemplateEntry = (ushort)folderTable.folderTemplateList.Length;
-                }
-                catch (Exception)
-                {
-                    err = true;
-                }
-
-                // FolderTemplateEntry[]
-                try
-                {
-                    for (UInt16 i = 0; i < folderTable.folderTemplateList.Length; i++)
-                    {
-                        this.folderTableInfoInterface[i] = folderTable.folderTemplateList[i];
-                    }
-                }
-                catch (Exception)
-                {
-                    err = true;
-                }
-            }
-
-            // 戻り値判定
-            if (err)
-            {
-                return false;
-            }
-            return true;
+            return SetStringTableData( folderTable.folderTemplateList, this.folderTableInfoInterface.NumOfMaxFolderNameTemplate,
+                entry => entry != null && Encoding.Default.GetBytes( entry ).Length <= folderNameSize,
+                count => this.folderTableInfoInterface.NumOfFolderTemplateEntry = count,
+                ( i, entry ) => this.folderTableInfoInterface[i] = entry );
         }
 
         /// <summary>オーサーIDテーブル情報設定処理</summary>
@@ -633,69 +519,13 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         private bool SetAuthorIDTableData( AuthorIDTable authorIDInfo )
         {
-            // 戻り値用
-            Boolean err = false;
-
-            // NumOfMaxAuthorID
-            UInt16 maxAuthorID = this.authorIDTableInterface.NumOfMaxAuthorID;
             // AuthorIDSize
             UInt16 authorIDSize = this.authorIDTableInterface.AuthorIDSize;
 
-            // AuthorEntry[]のチェック
-            Boolean check = true;
-            if( authorIDInfo.authorIDList == null || authorIDInfo.authorIDList.Length > maxAuthorID )
-            {
-                check = false;
-            }
-            else
-            {
-                for( Int32 i = 0; i < authorIDInfo.authorIDList.Length; i++ )
-                {
-                    if( Device.CheckAuthorID( authorIDInfo.authorIDList[i], (int)authorIDSize ) == false )
-                    {
-                        check = false;
-                        break;
-                    }
-                }
-            }
-
-            if( check == false )
-            {
-                // チェック不正
-                err = true;
-            }
-            else
-            {
-                // NumOfAuthorEntry
-                try
-                {
-                    this.authorIDTableInterface.NumOfAuthorEntry = (ushort)authorIDInfo.authorIDList.Length;
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-
-                // AuthorEntry[]
-                try
-                {
-                    for( Int32 i = 0; i < authorIDInfo.authorIDList.Length; i++ )
-                    {
-                        this.authorIDTableInterface[(ushort)i] = authorIDInfo.authorIDList[i];
-                    }
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-            }
-
-            // 戻り値判定
-            if( err )
-            {
-                return false;
-            }
-            return true;
+            return SetStringTableData( authorIDInfo.authorIDList, this.authorIDTableInterface.NumOfMaxAuthorID,
+                entry => Device.CheckAuthorID( entry, (int)authorIDSize ),
+                count => this.authorIDTableInterface.NumOfAuthorEntry = count,
+                ( i, entry ) => this.authorIDTableInterface[i] = entry );
         }
 
         /// <summary>ワークタイプIDテーブル情報設定処理</summary>
@@ -703,70 +533,13 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         private bool SetWorkTypeIDTableData( WorkTypeIDTable workTypeIDInfo )
         {
-            // 戻り値用
-            Boolean err = false;
-
-            // NumOfMaxWorktypeID
-            UInt16 maxWorkTypeID = this.worktypeIDTableInterface.NumOfMaxWorktypeID;
             // WorktypeIDSize
             UInt16 workTypeIDSize = this.worktypeIDTableInterface.WorkTypeIDSize;
 
-            // WorktypeEntry[]のチェック
-            Boolean check = true;
-            if( workTypeIDInfo.workTypeIDList == null || workTypeIDInfo.workTypeIDList.Length > maxWorkTypeID )
-            {
-                check = false;
-            }
-            else
-            {
-                for( Int32 i = 0; i < workTypeIDInfo.workTypeIDList.Length; i++ )
-                {
-                    if( workTypeIDInfo.workTypeIDList[i] == null ||
-                        Encoding.Default.GetBytes( workTypeIDInfo.workTypeIDList[i] ).Length > workTypeIDSize )
-                    {
-                        check = false;
-                        break;
-                    }
-                }
-            }
-
-            if( check == false )
-            {
-                // チェック不正
-                err = true;
-            }
-            else
-            {
-                // NumOfWorktypeEntry
-                try
-                {
-                    this.worktypeIDTableInterface.NumOfWorktypeIDEntry = (ushort)workTypeIDInfo.workTypeIDList.Length;
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-
-                // WorktypeEntry[]
-                try
-                {
-                    for( Int32 i = 0; i < workTypeIDInfo.workTypeIDList.Length; i++ )
-                    {
-                        this.worktypeIDTableInterface[(ushort)i] = workTypeIDInfo.workTypeIDList[i];
-                    }
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-            }
-
-            // 戻り値判定
-            if( err )
-            {
-                return false;
-            }
-            return true;
+            return SetStringTableData( workTypeIDInfo.workTypeIDList, this.worktypeIDTableInterface.NumOfMaxWorktypeID,
+                entry => entry != null && Encoding.Default.GetBytes( entry ).Length <= workTypeIDSize,
+                count => this.worktypeIDTableInterface.NumOfWorktypeIDEntry = count,
+                ( i, entry ) => this.worktypeIDTableInterface[i] = entry );
         }
 
         /// <summary>オプションアイテムIDテーブル情報設定処理</summary>
@@ -774,70 +547,58 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         private bool SetOptionItemIDTableData( OptionItemIDTable optionItemInfo )
         {
-            // 戻り値用
-            Boolean err = false;
-
-            // NumOfMaxOptionItemID
-            UInt16 maxOptionItem = this.optionItemIDTableInterface.NumOfMaxOptionItemID;
             // OptionItemIDSize
             UInt16 optionItemSize = this.optionItemIDTableInterface.OptionItemIDSize;
 
-            // OptionItemEntry[]のチェック
-            Boolean check = true;
-            if( optionItemInfo.optionItemIDList == null || optionItemInfo.optionItemIDList.Length > maxOptionItem )
-            {
-                check = false;
-            }
-            else
-            {
-                for( Int32 i = 0; i < optionItemInfo.optionItemIDList.Length; i++ )
-                {
-                    if( optionItemInfo.optionItemIDList[i] == null ||
-                        Encoding.Default.GetBytes( optionItemInfo.optionItemIDList[i] ).Length > optionItemSize )
-                    {
-                        check = false;
-                        break;
-                    }
-                }
-            }
+            return SetStringTableData( optionItemInfo.optionItemIDList, this.optionItemIDTableInterface.NumOfMaxOptionItemID,
+                entry => entry != null && Encoding.Default.GetBytes( entry ).Length <= optionItemSize,
+                count => this.optionItemIDTableInterface.NumOfOptionItemEntry = count,
+                ( i, entry ) => this.optionItemIDTableInterface[i] = entry );
+        }
 
-            if( check == false )
-            {
-                // チェック不正
-                err = true;
-            }
-            else
-            {
-                // NumOfOptionItemEntry
-                try
-                {
-                    this.optionItemIDTableInterface.NumOfOptionItemEntry = (ushort)optionItemInfo.optionItemIDList.Length;
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-
-                // OptionItemEntry[]
-                try
-                {
-                    for( Int32 i = 0; i < optionItemInfo.optionItemIDList.Length; i++ )
-                    {
-                        this.optionItemIDTableInterface[(ushort)i] = optionItemInfo.optionItemIDList[i];
-                    }
-                }
-                catch( Exception )
-                {
-                    err = true;
-                }
-            }
-
-            // 戻り値判定
-            if( err )
+        /// <summary>文字列テーブル設定処理（エントリ数とエントリを書き込む）</summary>
+        /// <param name="list">設定するエントリ</param>
+        /// <param name="maxCount">最大エントリ数</param>
+        /// <param name="isValidEntry">エントリのチェック</param>
+        /// <param name="setCount">エントリ数の書き込み</param>
+        /// <param name="setEntry">エントリの書き込み</param>
+        /// <returns>処理結果</returns>
+        private static bool SetStringTableData( string[] list, UInt16 maxCount, Func<string, bool> isValidEntry,
+            Action<ushort> setCount, Action<ushort, string> setEntry )
+        {
+            // エントリのチェック（不正なら何も書かない）
+            if( list == null || list.Length > maxCount || Array.Exists( list, entry => !isValidEntry( entry ) ) )
             {
                 return false;
             }
-            return true;
+
+            // 戻り値用
+            Boolean err = false;
+
+            // エントリ数
+            try
+            {
+                setCount( (ushort)list.Length );
+            }
+            catch( Exception )
+            {
+                err = true;
+            }
+
+            // エントリ[]
+            try
+            {
+                for( UInt16 i = 0; i < list.Length; i++ )
+                {
+                    setEntry( i, list[i] );
+                }
+            }
+            catch( Exception )
+            {
+                err = true;
+            }
+
+            return !err;
         }
     }
 }
