@@ -31,17 +31,6 @@ namespace DSS.DeviceOperation.Tests
 			return fixture.OnUi(() => { Device[] list; fixture.Controller.GetDeviceList(out list); return list; });
 		}
 
-		/// <summary>工場出荷値を変えた機器をつなぎ、一覧に載るまで待つ</summary>
-		private Device Plug(SimulatedDevice simulated, uint mode, out COLDMDevice dmDevice)
-		{
-			COLDMDevice plugged = SimulatedBus.Plug(simulated, mode);
-			dmDevice = plugged;
-			Device found = null;
-			fixture.WaitFor(() => (found = fixture.FindDevice(plugged.DeviceHandle)) != null, 8000);
-			fixture.Settle();
-			return found;
-		}
-
 		/// <summary>コントローラーを破棄して作り直す（起動時の列挙と、一度きりの StartDeviceNotify のため）</summary>
 		private void FreshController()
 		{
@@ -134,10 +123,10 @@ namespace DSS.DeviceOperation.Tests
 			COLDMDevice odiDm, drDm;
 			SimulatedDevice readOnly = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, "DS-9500", "ID-ODI");
 			readOnly.SetDefault("DataLossPreventionSetting", 1);
-			Device odi = Plug(readOnly, 4, out odiDm);
+			Device odi = fixture.Plug(readOnly, 4, out odiDm);
 			SimulatedDevice slider = new SimulatedDevice(SimulatedDeviceKind.Directrec, "DR-2200", "ID-DR");
 			slider.SetDefault("ButtonType", 1);
-			Device dr = Plug(slider, 2, out drDm);
+			Device dr = fixture.Plug(slider, 2, out drDm);
 
 			fixture.OnUi(() =>
 			{

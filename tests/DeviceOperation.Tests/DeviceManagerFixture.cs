@@ -79,7 +79,13 @@ namespace DSS.DeviceOperation.Tests
 		/// <summary>機器をつなぎ、コントローラーの一覧に載るまで待つ</summary>
 		public Device Plug(SimulatedDeviceKind kind, string model, string serial, uint mode, out COLDMDevice dmDevice)
 		{
-			COLDMDevice plugged = SimulatedBus.Plug(kind, model, serial, mode);
+			return Plug(new SimulatedDevice(kind, model, serial), mode, out dmDevice);
+		}
+
+		/// <summary>工場出荷値を変えた機器をつなぎ、コントローラーの一覧に載るまで待つ</summary>
+		public Device Plug(SimulatedDevice device, uint mode, out COLDMDevice dmDevice)
+		{
+			COLDMDevice plugged = SimulatedBus.Plug(device, mode);
 			dmDevice = plugged;
 			Device found = null;
 			WaitFor(() => (found = FindDevice(plugged.DeviceHandle)) != null, 8000);

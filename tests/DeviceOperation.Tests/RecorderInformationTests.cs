@@ -29,12 +29,7 @@ namespace DSS.DeviceOperation.Tests
 		{
 			SimulatedDevice device = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, model, serial);
 			prepare(device);
-			COLDMDevice plugged = SimulatedBus.Plug(device, 4);
-			dmDevice = plugged;
-			Device found = null;
-			fixture.WaitFor(() => (found = fixture.FindDevice(plugged.DeviceHandle)) != null, 8000);
-			fixture.Settle();
-			return found;
+			return fixture.Plug(device, 4, out dmDevice);
 		}
 
 		[Fact]
