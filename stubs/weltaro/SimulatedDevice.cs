@@ -216,6 +216,11 @@ namespace weltaro
 			{
 				return type == typeof(string) ? "" : (type.IsValueType ? Activator.CreateInstance(type) : null);
 			}
+			if (value is Exception)
+			{
+				// この機器（ファームウェア）が持たない項目：例外の値はそのまま投げる
+				throw (Exception)value;
+			}
 			if (value.GetType() != type && value is IConvertible && type != typeof(object))
 			{
 				value = Convert.ChangeType(value, type);
@@ -466,6 +471,19 @@ namespace weltaro
 						throw new COMException("PIN code mismatch", unchecked((int)0x80004005));
 					}
 					device.Write("PINCode", args[1]);
+					return null;
+				case "GetCustomizableButtons":
+				case "GetSupportFunctions":
+				{
+					// 一覧（byte[]）を VARIANT で返す："IOLDMDirectrecConfiguration3.CustomizableButtons" など
+					byte[] list = (byte[])device.GetValue(interfaceName + "." + method.Name.Substring(3)) ?? new byte[0];
+					args[0] = list.Clone();
+					args[2] = (uint)Math.Min(list.Length, (uint)args[1]);
+					return null;
+				}
+				case "ResetButtonCustomize":
+					device.ResetValues(interfaceName, new[] { "CustomButtonID" });
+					device.Commit(type.Name, method.Name);
 					return null;
 				case "Reset":
 					// 機器全体（IOLDMMinozaDeviceInfo）のリセットはすべての設定を戻す

@@ -125,7 +125,7 @@ namespace DSS.DeviceOperation.Tests
 			readOnly.SetDefault("DataLossPreventionSetting", 1);
 			Device odi = fixture.Plug(readOnly, 4, out odiDm);
 			SimulatedDevice slider = new SimulatedDevice(SimulatedDeviceKind.Directrec, "DR-2200", "ID-DR");
-			slider.SetDefault("ButtonType", 1);
+			slider.SetDefault("IOLDMHIDOperation.ButtonType", 1u);
 			Device dr = fixture.Plug(slider, 2, out drDm);
 
 			fixture.OnUi(() =>
