@@ -6,7 +6,7 @@
  *
  * Here the endpoints are those of the simulated recorders: the simulated device bus adds a
  * recorder's microphone/speaker names when it is plugged and removes them when it is unplugged
- * (AP_AddEndpoint / AP_RemoveEndpoint / AP_ClearEndpoints). The names are UTF-16, as LPWStr.
+ * (AP_AddEndpoint / AP_RemoveEndpoint). The names are UTF-16, as LPWStr.
  * Each enumerator holds a snapshot of its list taken when AP_GetInstance created it.
  *
  * Built to libAudioProc.so by src/DeviceOperation.csproj; DSS.DeviceOperation.dll.config maps
@@ -37,7 +37,6 @@ static const GUID IID_Kind[2] = {
 typedef struct { uint16_t **names; int count, cap; } List;
 static List lists[2];
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
-static int live; /* enumerators not yet released (for tests) */
 
 static size_t wlen(const uint16_t *s) { size_t n = 0; while (s[n]) n++; return n; }
 static int weq(const uint16_t *a, const uint16_t *b) { while (*a && *a == *b) { a++; b++; } return *a == *b; }
@@ -84,7 +83,6 @@ static uint32_t Release(Enum *self)
 		for (int i = 0; i < self->count; i++) free(self->names[i]);
 		free(self->names);
 		free(self);
-		__atomic_sub_fetch(&live, 1, __ATOMIC_SEQ_CST);
 	}
 	return n;
 }
@@ -142,7 +140,6 @@ EXPORT int32_t AP_GetInstance(const GUID *riid, void **ppv)
 		if ((e->names[e->count] = wdup(l->names[i])) != NULL) e->count++;
 	pthread_mutex_unlock(&lock);
 	if (!e->names) { free(e); return E_OUTOFMEMORY; }
-	__atomic_add_fetch(&live, 1, __ATOMIC_SEQ_CST);
 	*ppv = e;
 	return S_OK;
 }
@@ -182,14 +179,4 @@ EXPORT int32_t AP_RemoveEndpoint(int32_t kind, const uint16_t *name)
 		}
 	pthread_mutex_unlock(&lock);
 	return hr;
-}
-
-EXPORT void AP_ClearEndpoints(void)
-{
-	pthread_mutex_lock(&lock);
-	for (int k = 0; k < 2; k++) {
-		for (int i = 0; i < lists[k].count; i++) free(lists[k].names[i]);
-		lists[k].count = 0;
-	}
-	pthread_mutex_unlock(&lock);
 }
