@@ -40,6 +40,12 @@ namespace weltaro
 		private static readonly Type[] audioTypes = { typeof(IOLDMAudioControl2) };
 		private static readonly Type[] dealerTypes = { typeof(IOLDMFunctionCustomizeInfo), typeof(IOLDMCustomizeButtonInfo),
 			typeof(IOLDMFootPedalOperation), typeof(IOLDMOptionItemNameTable), typeof(IOLDMGreetingMessageTable) };
+		// Ver3 以降の設定（これを持たない機器は一般 DVR）
+		private static readonly Type[] sinceVer3Types = { typeof(IOLDMBasicGeneralSetting2), typeof(IOLDMBasicPlaybackSetting4),
+			typeof(IOLDMBasicRecordingSetting2), typeof(IOLDMBasicDisplaySetting3), typeof(IOLDMAdvancedGeneralSetting3),
+			typeof(IOLDMAdvancedDisplaySetting4), typeof(IOLDMSecuritySetting2), typeof(IOLDMDictationSetting2),
+			typeof(IOLDMWorktypeList2), typeof(IOLDMAuthorProfileList2), typeof(IOLDMFolderPropertyList4),
+			typeof(IOLDMFunctionButtonSetting2), typeof(IOLDMFootPedalSetting3) };
 
 		private readonly object lockStore = new object();
 		private readonly Dictionary<string, object> defaults;
@@ -88,12 +94,18 @@ namespace weltaro
 
 		public uint FirmwareVersion
 		{
-			get { return 0x00010002; }
+			get { return Convert.ToUInt32(GetValue("FirmwareVersion")); }
 		}
 
 		public uint FirmwareVersionSub
 		{
-			get { return 0x00000003; }
+			get { return Convert.ToUInt32(GetValue("FirmwareVersionSub")); }
+		}
+
+		/// <summary>COLDMDevice.Status（0 通信可能, 1 通信不可）</summary>
+		public uint Status
+		{
+			get { return Convert.ToUInt32(GetValue("Status")); }
 		}
 
 		/// <summary>
@@ -168,6 +180,13 @@ namespace weltaro
 			}
 			// ディーラーオプションの無い機器（DealerOptionInf == 0xFA）はディーラー表を持たない
 			if (Array.IndexOf(dealerTypes, type) >= 0 && Convert.ToByte(GetValue("DealerOptionInf")) == 0xFA)
+			{
+				return IntPtr.Zero;
+			}
+			// Ver3 以降の設定を持たない機器（SinceVer3Settings == false）と、
+			// フォルダ構成を持たない旧い機器（RecorderFolderStructure == false）
+			if ((Array.IndexOf(sinceVer3Types, type) >= 0 && false.Equals(GetValue("SinceVer3Settings")))
+				|| (type == typeof(IOLDMRecorderFolderStructure) && false.Equals(GetValue("RecorderFolderStructure"))))
 			{
 				return IntPtr.Zero;
 			}
@@ -369,6 +388,10 @@ namespace weltaro
 		private readonly SimulatedDevice device;
 		private readonly Type type;
 
+		// 機器自身の設定変更の通知（大項目 ダイレクトレック / 小項目 ボタンカスタマイズ）
+		private const ushort CHANGE_DIRECTREC = 0x0004;
+		private const ushort CHANGE_BUTTON_CUSTOMIZE = 0x000F;
+
 		// 別のインターフェイスで同じ値を指す名前
 		private static readonly Dictionary<string, string> aliases = new Dictionary<string, string>
 		{
@@ -484,6 +507,8 @@ namespace weltaro
 				case "ResetButtonCustomize":
 					device.ResetValues(interfaceName, new[] { "CustomButtonID" });
 					device.Commit(type.Name, method.Name);
+					// 変えた本人を含め、通知を登録したすべてのクライアントに知らせる
+					SimulatedBus.ChangeSetting(device, CHANGE_DIRECTREC, CHANGE_BUTTON_CUSTOMIZE);
 					return null;
 				case "Reset":
 					// 機器全体（IOLDMMinozaDeviceInfo）のリセットはすべての設定を戻す

@@ -122,6 +122,7 @@ namespace weltaro
 			}
 
 			// DSS プレーヤーフォルダ構成
+			d["RecorderFolderStructure"] = true;				// false なら IOLDMRecorderFolderStructure を持たない旧い機器
 			d["SystemFolderPath"] = "\\SYSTEM";
 			d["OLGuideFolderPath"] = "\\SYSTEM\\OLGUIDE";
 			d["RecorderFolderPath"] = "\\RECORDER";

@@ -22,6 +22,9 @@ namespace weltaro
 				return;
 			}
 
+			// false なら 13 インターフェイスを持たないクラシック（一般 DVR）の機器
+			d["SinceVer3Settings"] = true;
+
 			// IOLDMBasicGeneralSetting2：時計、優先度、USB モード（コンポジット = 3、読むとき +1）、
 			// アクティブメディア（内蔵メモリ、ロックなし）、ビープ入、スリープ 10 分
 			d["Clock"] = new DateTime(2026, 1, 1, 0, 0, 0);

@@ -24,6 +24,9 @@ namespace weltaro
 			d["AuthorID"] = "OLYMPUS";
 			d["ProductID"] = kind == SimulatedDeviceKind.OdiRecorder ? 0x0218u : 0x0230u;
 			d["ProductIDSub"] = kind == SimulatedDeviceKind.OdiRecorder ? 0x0219u : 0x0230u;
+			d["FirmwareVersion"] = 0x00010002u;					// 1.02
+			d["FirmwareVersionSub"] = 0x00000003u;				// 0.03
+			d["Status"] = 0u;									// 通信可能
 
 			AddStorageDefaults(d, kind);
 			AddRecorderDefaults(d, kind);

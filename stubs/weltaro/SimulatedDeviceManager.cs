@@ -176,7 +176,7 @@ namespace weltaro
 
 		public uint Status
 		{
-			get { return 0; }
+			get { return device.Status; }
 		}
 
 		internal bool HasStorage
@@ -338,6 +338,20 @@ namespace weltaro
 		public static void ChangeSetting(COLDMDevice dmDevice, ushort largeItem, ushort smallItem)
 		{
 			Notify(DeviceSettingChange, dmDevice.DeviceHandle, ((uint)largeItem << 16) | smallItem);
+		}
+
+		/// <summary>
+		/// 機器自身が設定を変えたことを、つながっているその機器のすべてのハンドルで通知する
+		/// </summary>
+		internal static void ChangeSetting(SimulatedDevice device, ushort largeItem, ushort smallItem)
+		{
+			foreach (COLDMDevice dmDevice in GetDevices())
+			{
+				if (dmDevice.Device == device)
+				{
+					ChangeSetting(dmDevice, largeItem, smallItem);
+				}
+			}
 		}
 
 		/// <summary>

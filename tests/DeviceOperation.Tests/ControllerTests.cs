@@ -123,6 +123,9 @@ namespace DSS.DeviceOperation.Tests
 			COLDMDevice odiDm, drDm;
 			SimulatedDevice readOnly = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, "DS-9500", "ID-ODI");
 			readOnly.SetDefault("DataLossPreventionSetting", 1);
+			readOnly.SetDefault("FirmwareVersion", 0x00020005u);
+			readOnly.SetDefault("FirmwareVersionSub", 0x0001000Cu);
+			readOnly.SetDefault("Status", 1u);
 			Device odi = fixture.Plug(readOnly, 4, out odiDm);
 			SimulatedDevice slider = new SimulatedDevice(SimulatedDeviceKind.Directrec, "DR-2200", "ID-DR");
 			slider.SetDefault("IOLDMHIDOperation.ButtonType", 1u);
@@ -132,16 +135,16 @@ namespace DSS.DeviceOperation.Tests
 			{
 				DeviceInfo info;
 				Assert.Equal(ResultCode.MINOZA_SUCCESS, odi.GetDeviceInformation(out info));
-				Assert.Equal(new object[] { "OLYMPUS", "DS-9500", 0x07B4u, 0x0219u, "ID-ODI", 0x00010002u, odiDm.DeviceHandle },
-					new object[] { info.manufacture, info.product, info.venderID, info.productID, info.serialNumber, info.version, info.deviceHandle });
+				Assert.Equal(new object[] { "OLYMPUS", "DS-9500", 0x07B4u, 0x0219u, "ID-ODI", 0x00020005u, DeviceStatus.Busy, odiDm.DeviceHandle },
+					new object[] { info.manufacture, info.product, info.venderID, info.productID, info.serialNumber, info.version, info.status, info.deviceHandle });
 				Assert.Equal(ResultCode.MINOZA_SUCCESS, dr.GetDeviceInformation(out info));
-				Assert.Equal(new object[] { "DR-2200", 0x0230u, "ID-DR" }, new object[] { info.product, info.productID, info.serialNumber });
+				Assert.Equal(new object[] { "DR-2200", 0x0230u, "ID-DR", DeviceStatus.Ready }, new object[] { info.product, info.productID, info.serialNumber, info.status });
 
 				string model, serial, main, sub;
 				odi.GetModelName(out model);
 				dr.GetSerialNumber(out serial);
 				odi.GetVersion(out main, out sub);
-				Assert.Equal(new[] { "DS-9500", "ID-DR", "1.02", "0.03" }, new[] { model, serial, main, sub });
+				Assert.Equal(new[] { "DS-9500", "ID-DR", "2.05", "1.12" }, new[] { model, serial, main, sub });
 
 				DeviceTypeKind odiType, drType;
 				odi.GetType(out odiType);
@@ -179,6 +182,37 @@ namespace DSS.DeviceOperation.Tests
 				Assert.True(storage.IsCommunicationEnable());
 				Assert.False(silent.IsCommunicationEnable());
 			});
+		}
+
+		[Fact]
+		public void J3_ClassicAndOlderRecordersAreGeneralDevices()
+		{
+			// Ver3 以降の設定を持たないクラシック機（アクティブメディアは 1）と、フォルダ構成も持たない旧い機器
+			SimulatedDevice classic = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, "DS-5000", "ID-CL");
+			classic.SetDefault("SinceVer3Settings", false);
+			classic.SetDefault("ActiveMediaSetting", (byte)1);
+			SimulatedDevice older = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, "DS-2400", "ID-OLD");
+			older.SetDefault("SinceVer3Settings", false);
+			older.SetDefault("RecorderFolderStructure", false);
+			COLDMDevice classicDm, olderDm;
+			Device classicDev = fixture.Plug(classic, 4, out classicDm);
+			Device olderDev = fixture.Plug(older, 4, out olderDm);
+
+			fixture.OnUi(() =>
+			{
+				Assert.Equal(new[] { MinozaDeviceDetailType.DvrGeneralNew, MinozaDeviceDetailType.DvrGeneralOld }, new[] { classicDev.DeviceDetailType, olderDev.DeviceDetailType });
+				Assert.True(classicDev.IsGeneralDevice && olderDev.IsGeneralDevice);
+
+				StorageDevice storage = classicDev.storageDev;
+				int index;
+				uint job;
+				Assert.Equal(ResultCode.SUCCESS, storage.GetActiveVolumeIndex(out index));
+				Assert.Equal(1, index);
+				Assert.Equal(ResultCode.JUDGE_NO_SUPPORT, storage.SetActiveVolumeIndex(0));
+				Assert.Equal(ResultCode.JUDGE_DEVICE_FORMAT_FAILURE, storage.GetJobNumber(out job));
+				Assert.Equal(ResultCode.JUDGE_DEVICE_FORMAT_FAILURE, storage.SetJobNumber(7));
+			});
+			Assert.Equal((byte)1, classic.GetValue("ActiveMediaSetting"));
 		}
 
 		[Fact]

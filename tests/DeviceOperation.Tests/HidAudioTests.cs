@@ -121,11 +121,13 @@ namespace DSS.DeviceOperation.Tests
 			Assert.Equal(ResultCode.Success, fixture.OnUi(() => dr.GetClickLockSetting(out clickLock)));
 			Assert.Equal(2u, clickLock);
 
-			// 他のアプリがボタンを変え、リセットで工場出荷値に戻る
-			CustomizeButton(dm, ButtonID.Rec, DirectrecFunctionID.Disable);
-			Assert.Equal(0, Convert.ToByte(dm.Device.GetValue("IOLDMDirectrecConfiguration3.CustomButtonID[5]")));
+			// 他のアプリがボタンを変え（変更通知で読み直す）、リセットで工場出荷値に戻る（リセットの変更通知で読み直す）
+			Func<DirectrecFunctionID> recFunction = () => fixture.OnUi(() => { DirectrecFunctionID f; dr.GetCurrentFunction(ButtonID.Rec, out f); return f; });
+			CustomizeButton(dm, ButtonID.Rec, DirectrecFunctionID.Application);
+			SimulatedBus.ChangeSetting(dm, ChangeDirectrec, ButtonCustomize);
+			Assert.True(fixture.WaitFor(() => recFunction() == DirectrecFunctionID.Application, 5000));
 			Assert.Equal(ResultCode.Success, fixture.OnUi(() => dr.ResetButtonCustomize()));
-			Assert.Equal((byte)DirectrecFunctionID.Rec, Convert.ToByte(dm.Device.GetValue("IOLDMDirectrecConfiguration3.CustomButtonID[5]")));
+			Assert.True(fixture.WaitFor(() => recFunction() == DirectrecFunctionID.Rec, 5000));
 			Assert.Contains("IOLDMDirectrecConfiguration3.ResetButtonCustomize", dm.Device.Commits);
 
 			// ダイレクトレックⅡは接続時にボリュームコントロールを止め、元に戻せる（戻すのは一度だけ）
