@@ -238,6 +238,8 @@ namespace weltaro
 		private static uint nextHandle = 0x100;
 		private static uint nextCookie = 1;
 		private static Thread notifyThread;
+		/// <summary>モード変更で機器が USB から外れ、再列挙されるまでの時間（ミリ秒）</summary>
+		private const int ReenumerationDelay = 300;
 
 		/// <summary>
 		/// 機器をつなぐ
@@ -402,36 +404,47 @@ namespace weltaro
 		}
 
 		/// <summary>
-		/// モード変更：旧モードの切断（1726）の後、新モードで再列挙（1725）する
+		/// モード変更：旧モードの切断（1726）の後、新モードで再列挙（1725）する。
+		/// 実機は指示を受けてから USB を切り離すので、切断は呼び出し元が戻った後、
+		/// 再列挙にかかる時間をおいて通知スレッドから起こす。
 		/// </summary>
 		internal static void ChangeMode(COLDMDevice dmDevice, uint mode)
 		{
-			Unplug(dmDevice);
-			Plug(dmDevice.Device, mode);
+			Enqueue(delegate
+			{
+				Thread.Sleep(ReenumerationDelay);
+				Unplug(dmDevice);
+				Plug(dmDevice.Device, mode);
+			});
 		}
 
 		private static void Notify(uint eventId, uint handle, uint param)
 		{
+			Enqueue(delegate
+			{
+				IOLDMDeviceNotification[] targets;
+				lock (lockBus)
+				{
+					targets = new List<IOLDMDeviceNotification>(sinks.Values).ToArray();
+				}
+				foreach (IOLDMDeviceNotification sink in targets)
+				{
+					try
+					{
+						sink.OnDeviceNotify(eventId, handle, param);
+					}
+					catch (Exception)
+					{
+					}
+				}
+			});
+		}
+
+		private static void Enqueue(ThreadStart job)
+		{
 			lock (notifyQueue)
 			{
-				notifyQueue.Enqueue(delegate
-				{
-					IOLDMDeviceNotification[] targets;
-					lock (lockBus)
-					{
-						targets = new List<IOLDMDeviceNotification>(sinks.Values).ToArray();
-					}
-					foreach (IOLDMDeviceNotification sink in targets)
-					{
-						try
-						{
-							sink.OnDeviceNotify(eventId, handle, param);
-						}
-						catch (Exception)
-						{
-						}
-					}
-				});
+				notifyQueue.Enqueue(job);
 				if (notifyThread == null)
 				{
 					notifyThread = new Thread(NotifyLoop);
