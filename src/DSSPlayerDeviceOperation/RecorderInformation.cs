@@ -46,25 +46,25 @@ namespace DSS.DeviceOperation
 			bool ret = false;
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMRecorderCoreInfo2, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) recorderCoreInfoInterface = (IOLDMRecorderCoreInfo2)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { recorderCoreInfoInterface = (IOLDMRecorderCoreInfo2)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMDisplaySupportInfo, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) displaySupportInfoInterface = (IOLDMDisplaySupportInfo)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { displaySupportInfoInterface = (IOLDMDisplaySupportInfo)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMPlaybackSupportInfo, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) playbackSupportInfoInterface = (IOLDMPlaybackSupportInfo)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { playbackSupportInfoInterface = (IOLDMPlaybackSupportInfo)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMRecordSupportInfo, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) recordSupportInfoInterface = (IOLDMRecordSupportInfo)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { recordSupportInfoInterface = (IOLDMRecordSupportInfo)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMRecordVoiceGuidance, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) recordVoiceGuidanceInterface = (IOLDMRecordVoiceGuidance)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { recordVoiceGuidanceInterface = (IOLDMRecordVoiceGuidance)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMRecordIconData, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) recordIconDataInterface = (IOLDMRecordIconData)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { recordIconDataInterface = (IOLDMRecordIconData)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 
 			ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMRecorderFolderStructure, out ptr);
-			if (ret && (ptr != IntPtr.Zero)) recorderFolderStructureInterface = (IOLDMRecorderFolderStructure)Marshal.GetObjectForIUnknown(ptr);
+			if (ret && (ptr != IntPtr.Zero)) { recorderFolderStructureInterface = (IOLDMRecorderFolderStructure)Marshal.GetObjectForIUnknown(ptr); Marshal.Release(ptr); }
 		}
 
 		// SDKからインタフェースを取得する
@@ -424,7 +424,7 @@ namespace DSS.DeviceOperation
 			iconData.version = recordIconDataInterface.Version;														// バージョン
 			iconData.iconDataSize = recordIconDataInterface.IconDataSize;											// アイコンデータ領域のサイズ
 			iconData.iconData = new byte[iconData.iconDataSize];
-			recordIconDataInterface.GetIconData(out iconData.iconData[0]);											// アイコンデータ
+			if (iconData.iconDataSize > 0) recordIconDataInterface.GetIconData(out iconData.iconData[0]);		// アイコンデータ（領域がなければ読まない）
 			iconData.iconEntryCount = recordIconDataInterface.NumOfIconEntry;										// アイコン数
 			List<Icon> icons = new List<Icon>();
 			try

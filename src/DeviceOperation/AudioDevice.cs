@@ -145,8 +145,15 @@ namespace DSS.DeviceOperation
                 return ResultCode.NOT_SUPPORT_METHOD;
             }
 
-            // Get LEDCtrlMode
-            ledMode = (LEDControlMode)audioControlInterface.LEDCtrlMode;
+            try
+            {
+                // Get LEDCtrlMode
+                ledMode = (LEDControlMode)audioControlInterface.LEDCtrlMode;
+            }
+            catch (Exception exp)
+            {
+                return ResultCode.UNEXPECTED_ERROR;
+            }
 
             return ResultCode.RES_OK;
         }
@@ -201,8 +208,15 @@ namespace DSS.DeviceOperation
                 return ResultCode.NOT_SUPPORT_METHOD;
             }
             
-            // Get LED Switch
-            ledSwitch = (LEDSwitchCondition)audioControlInterface.LEDSwitch;
+            try
+            {
+                // Get LED Switch
+                ledSwitch = (LEDSwitchCondition)audioControlInterface.LEDSwitch;
+            }
+            catch (Exception exp)
+            {
+                return ResultCode.UNEXPECTED_ERROR;
+            }
 
             return ResultCode.RES_OK;
         }
@@ -225,9 +239,10 @@ namespace DSS.DeviceOperation
                 return ResultCode.NOT_SUPPORT_METHOD;
             }
 
+            LEDControlMode tempControlMode = LEDControlMode.UnSupport;
             try
             {
-                LEDControlMode tempControlMode = (LEDControlMode)audioControlInterface.LEDCtrlMode;
+                tempControlMode = (LEDControlMode)audioControlInterface.LEDCtrlMode;
 
                 if (tempControlMode == LEDControlMode.Device)
                 {
@@ -246,6 +261,17 @@ namespace DSS.DeviceOperation
             }
             catch (Exception exp)
             {
+                if (tempControlMode == LEDControlMode.Device)
+                {
+                    try
+                    {
+                        // 一時的に PC 制御にした LEDCtrlMode を戻す
+                        audioControlInterface.LEDCtrlMode = (uint)LEDControlMode.Device;
+                    }
+                    catch (Exception)
+                    {
+                    }
+                }
                 return ResultCode.UNEXPECTED_ERROR;
             }
 
@@ -317,10 +343,18 @@ namespace DSS.DeviceOperation
             }
 
             // Color
-            SetDrRecLED(tmpDrLEDColor, tmpRecLED);
+            ResultCode result = SetDrRecLED(tmpDrLEDColor, tmpRecLED);
+            if (result != ResultCode.RES_OK)
+            {
+                return result;
+            }
 
             // Insert
-            SetDrInsertLED(tmpInsertLED);
+            result = SetDrInsertLED(tmpInsertLED);
+            if (result != ResultCode.RES_OK)
+            {
+                return result;
+            }
             
                         return ResultCode.RES_OK;
         }

@@ -130,8 +130,8 @@ namespace DSS.DeviceOperation
         /// <summary>IOLDMRecorderFolderStructure のインターフェイスID</summary>
         public static Guid IID_IOLDMRecorderFolderStructure = typeof(weltaro.IOLDMRecorderFolderStructure).GUID;
 
-        /// <summary>IOLDMSecuritySetting2 のインターフェイスID</summary>
-        public static Guid IID_IOLDMSecuritySetting2 = typeof(weltaro.IOLDMSecuritySetting2).GUID;
+        /// <summary>IOLDMSecuritySetting3 のインターフェイスID</summary>
+        public static Guid IID_IOLDMSecuritySetting3 = typeof(weltaro.IOLDMSecuritySetting3).GUID;
 
         /// <summary>IOLDMStorageOperation のインターフェイスID</summary>
         public static Guid IID_IOLDMStorageOperation = typeof(weltaro.IOLDMStorageOperation).GUID;

@@ -704,7 +704,11 @@ namespace DSS.DeviceOperation
                 }
                 else if (rc == ResultCode.SUCCESS)
                 {
-                    folderNameList.Add("");
+                    // 読めなかったフォルダの分だけ空の名前を入れ、フォルダ番号と位置を合わせる
+                    while (folderNameList.Count < iFolderNo - (int)DeviceVoiceFolderNo.VOICE1)
+                    {
+                        folderNameList.Add("");
+                    }
                     folderNameList.Add(fdName);
                     irs = true;
                 }
@@ -794,7 +798,7 @@ namespace DSS.DeviceOperation
 
             lock (lockDispose)
             {
-                if (dvrInterface == null)
+                if (dvrInterface == null && storageOperationInterface == null)
                 {
                     LogDebug(CLASS_NAME, "Dispose", "インターフェイスなし");
                     LogDebug(CLASS_NAME, "Dispose", "[999] End");

@@ -130,72 +130,84 @@ namespace DSS.DeviceOperation
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 basicPlaybackSettingInterface = (weltaro.IOLDMBasicPlaybackSetting4)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMBasicRecordingSetting2, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 basicRecordingSettingInterface = (weltaro.IOLDMBasicRecordingSetting2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMBasicDisplaySetting3, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 basicDisplaySettingInterface = (weltaro.IOLDMBasicDisplaySetting3)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMAdvancedGeneralSetting3, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 advancedGeneralSettingInterface = (weltaro.IOLDMAdvancedGeneralSetting3)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMAdvancedDisplaySetting4, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 advancedDisplaySettingInterface = (weltaro.IOLDMAdvancedDisplaySetting4)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
-            ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMSecuritySetting2, out interfacePtr);
+            ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMSecuritySetting3, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 securitySettingIngerface = (weltaro.IOLDMSecuritySetting3)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMDictationSetting2, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 dictationSettingInterface = (weltaro.IOLDMDictationSetting2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMWorktypeList2, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 worktypeListInterface = (weltaro.IOLDMWorktypeList2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMAuthorProfileList2, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 authorProfileListInterface = (weltaro.IOLDMAuthorProfileList2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMFolderPropertyList4, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 folderPropertyListInterface = (weltaro.IOLDMFolderPropertyList4)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMFunctionButtonSetting2, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 functionButtonSettingInterface = (weltaro.IOLDMFunctionButtonSetting2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMFootPedalSetting3, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
                 footPedalSettingInterface = (weltaro.IOLDMFootPedalSetting3)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
         }
 
@@ -423,7 +435,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError; 
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -729,7 +741,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
  
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -1045,7 +1057,7 @@ namespace DSS.DeviceOperation
                 {
                     return ResultCode.OlympusFlushError;                }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -1265,7 +1277,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -1609,7 +1621,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -2107,7 +2119,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -2556,7 +2568,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -2797,7 +2809,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -3104,7 +3116,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -3378,7 +3390,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -3661,7 +3673,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -3896,7 +3908,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {
@@ -4156,7 +4168,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.OlympusFlushError;
                 }
 
-                return ResultCode.Sucsess;
+                return (result) ? ResultCode.Sucsess : ResultCode.OlympusFlushError;
             }
             else
             {

@@ -531,7 +531,7 @@ namespace DSS.DeviceOperation
 		public ResultCode GetClickLockSetting(out uint clickLockSensitivity) {
             clickLockSensitivity = 0U;
             if (directrecInterface == null) {
-                return ResultCode.Success;
+                return ResultCode.UnSupportMethod;
             }
             try {
                 clickLockSensitivity = directrecInterface.ClickLock;
@@ -545,8 +545,10 @@ namespace DSS.DeviceOperation
                 }
                 catch (Exception) {
                 }
+                return ResultCode.UnExpected;
             }
             catch (Exception) {
+                return ResultCode.UnExpected;
             }
             return ResultCode.Success;
         }
@@ -721,7 +723,7 @@ namespace DSS.DeviceOperation
             }
             catch (Exception)
             {
-                ;
+                return ResultCode.UnExpected;
             }
 
             return ResultCode.Success;
@@ -755,7 +757,7 @@ namespace DSS.DeviceOperation
             }
             catch (Exception)
             {
-                ;
+                return ResultCode.UnExpected;
             }
 
             return ResultCode.Success;

@@ -60,7 +60,12 @@ namespace DSS.DeviceOperation
         /// <returns></returns>
         public Object Clone()
         {
-            return MemberwiseClone();
+            BasicAuthorInfo data = (BasicAuthorInfo)MemberwiseClone();
+            if (folderNameList != null)
+            {
+                data.folderNameList = (string[])folderNameList.Clone();
+            }
+            return data;
         }
         /// <summary>
         /// 使用オーサID
@@ -1389,6 +1394,13 @@ namespace DSS.DeviceOperation
             if (optionItemDataList != null)
             {
                 data.optionItemDataList = (OptionItemData[])optionItemDataList.Clone();
+                for (int i = 0; i < data.optionItemDataList.Length; i++)
+                {
+                    if (data.optionItemDataList[i] != null)
+                    {
+                        data.optionItemDataList[i] = (OptionItemData)data.optionItemDataList[i].Clone();
+                    }
+                }
             }
             return data;
         }
@@ -1537,6 +1549,10 @@ namespace DSS.DeviceOperation
             if (encryptionflgList != null)
             {
                 data.encryptionflgList = (OnOffSetting[])encryptionflgList.Clone();
+            }
+            if (encryptionFormatList != null)
+            {
+                data.encryptionFormatList = (EncryptionFormat[])encryptionFormatList.Clone();
             }
             if (encryptionPasswardList != null)
             {

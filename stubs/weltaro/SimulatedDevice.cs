@@ -43,7 +43,7 @@ namespace weltaro
 		// Ver3 以降の設定（これを持たない機器は一般 DVR）
 		private static readonly Type[] sinceVer3Types = { typeof(IOLDMBasicGeneralSetting2), typeof(IOLDMBasicPlaybackSetting4),
 			typeof(IOLDMBasicRecordingSetting2), typeof(IOLDMBasicDisplaySetting3), typeof(IOLDMAdvancedGeneralSetting3),
-			typeof(IOLDMAdvancedDisplaySetting4), typeof(IOLDMSecuritySetting2), typeof(IOLDMDictationSetting2),
+			typeof(IOLDMAdvancedDisplaySetting4), typeof(IOLDMSecuritySetting3), typeof(IOLDMDictationSetting2),
 			typeof(IOLDMWorktypeList2), typeof(IOLDMAuthorProfileList2), typeof(IOLDMFolderPropertyList4),
 			typeof(IOLDMFunctionButtonSetting2), typeof(IOLDMFootPedalSetting3) };
 
@@ -344,8 +344,10 @@ namespace weltaro
 		internal void AddAudioEndpoints()
 		{
 			string suffix = Kind == SimulatedDeviceKind.OdiRecorder ? "(DVR)" : "(DR)";
-			AddEndpoint(0, "Microphone (", "MicrophoneControl" + suffix + ")");
-			AddEndpoint(1, "Speaker (", "SpeakerControl" + suffix + ")");
+			// 工場出荷値 "AudioEndpoint" があれば、マイク・スピーカーともその名前で現れる（汎用 USB オーディオなど）
+			string name = GetValue("AudioEndpoint") as string;
+			AddEndpoint(0, "Microphone (", (name ?? "MicrophoneControl" + suffix) + ")");
+			AddEndpoint(1, "Speaker (", (name ?? "SpeakerControl" + suffix) + ")");
 		}
 
 		internal void RemoveAudioEndpoints()

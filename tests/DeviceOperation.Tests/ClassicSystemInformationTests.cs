@@ -133,6 +133,8 @@ namespace DSS.DeviceOperation.Tests
 
 			menu.authorID = "NOW";
 			Assert.Equal(ResultCode.NoError, fixture.OnUi(() => classic.SetGeneralMenuInfo(menu, UpdateOption.Immediate)));
+			menu.authorID = "";
+			Assert.Equal(ResultCode.SettingUnsuccessful, fixture.OnUi(() => classic.SetGeneralMenuInfo(menu, UpdateOption.Immediate)));
 			fixture.Settle();
 			Assert.Empty(told);
 

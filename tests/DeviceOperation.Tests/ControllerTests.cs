@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using DSS.DeviceOperation;
 using weltaro;
 using Xunit;
@@ -450,6 +451,29 @@ namespace DSS.DeviceOperation.Tests
 
 			fixture.Recreate();
 			Assert.Equal(new[] { first.DeviceHandle, second.DeviceHandle, third.DeviceHandle, late.DeviceHandle }, List().Select(d => d.GetDeviceHandle()).OrderBy(h => h));
+		}
+
+		[Fact]
+		public void J12_RestartDisconnectsARecorderWhoseModeChangeIsPending()
+		{
+			fixture.OnUi(() => fixture.Controller.StartDeviceNotify());
+			COLDMDevice dm;
+			Device device = fixture.Plug(SimulatedDeviceKind.OdiRecorder, "DS-9500", "Z5", 4, out dm);
+			DeviceController.DelegateDeviceConnectionNotify handler;
+			var events = RecordConnections(out handler);
+
+			// 戻らなければ UI スレッドは切断処理で回り続ける（以後の UI 呼び出しも戻らない）
+			Task restart = Task.Run(() => fixture.OnUi(() =>
+			{
+				Assert.Equal(ResultCode.MINOZA_SUCCESS, device.SetMode(SetModeKind.Storage));
+				fixture.Controller.RestartDeviceManager();
+			}));
+			Assert.True(restart.Wait(10000));
+			fixture.OnUi(() => fixture.Controller.DeviceConnectionNotify -= handler);
+			Assert.Equal(dm.DeviceHandle, events.Single(e => e.Item1 == DeviceController.DeviceConnectEvent.EvendDisConnection).Item2);
+
+			// 新しいモードで再列挙された機器は新しい機器として載る
+			Assert.True(fixture.WaitFor(() => List().Length == 1 && List()[0] != device));
 		}
 	}
 }

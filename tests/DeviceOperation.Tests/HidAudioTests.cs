@@ -198,7 +198,12 @@ namespace DSS.DeviceOperation.Tests
 			Assert.Equal(2u, Convert.ToUInt32(odi.Device.GetValue("IOLDMAudioControl2.MicSense")));
 			Assert.Equal(ResultCode.NOT_SUPPORT_METHOD, fixture.OnUi(() => odiAudio.SetDrInsertLED(DrLEDSwitchStatus.On)));
 			Assert.Equal(ResultCode.NOT_SUPPORT_METHOD, fixture.OnUi(() => odiAudio.SetDrRecLED(DrLEDColor.Green, DrLEDSwitchStatus.On)));
+			Assert.Equal(ResultCode.NOT_SUPPORT_METHOD, fixture.OnUi(() => odiAudio.ChangeLedForDirectrecII(DrLedConditionType.Rec)));
 			Assert.Equal(0u, Convert.ToUInt32(odi.Device.GetValue("IOLDMAudioControl2.DrInsertLED")));
+
+			// 抜いた機器のオーディオ制御は解放される
+			SimulatedBus.Unplug(dr);
+			Assert.True(fixture.WaitFor(() => fixture.OnUi(() => audio.GetMicSense(out sense)) == ResultCode.DEVICE_OPEN_ERROR, 8000));
 		}
 
 		[Fact]
@@ -232,6 +237,19 @@ namespace DSS.DeviceOperation.Tests
 			Device again = fixture.Plug(SimulatedDeviceKind.Directrec, "DR-2200", "DR0006", ModeHid, out drDm);
 			AssertMatched(again, "Microphone (MicrophoneControl(DR))", "Speaker (SpeakerControl(DR))");
 			AssertMatched(odi, "Microphone (MicrophoneControl(DVR))", "Speaker (SpeakerControl(DVR))");
+		}
+
+		[Fact]
+		public void J8_AtStartADirectrecWithoutItsOwnMicrophoneTakesTheOnlyUsbOne()
+		{
+			SimulatedDevice sim = new SimulatedDevice(SimulatedDeviceKind.Directrec, "DR-2200", "DR0010");
+			sim.SetDefault("AudioEndpoint", "USB Audio Device");
+			COLDMDevice dm;
+			AssertMatched(fixture.Plug(sim, ModeHid, out dm), "Microphone (USB Audio Device)", "Speaker (USB Audio Device)");
+
+			fixture.OnUi(() => fixture.Controller.Dispose());
+			fixture.Recreate();
+			AssertMatched(fixture.FindDevice(dm.DeviceHandle), "Microphone (USB Audio Device)", "Speaker (USB Audio Device)");
 		}
 
 		[Fact]

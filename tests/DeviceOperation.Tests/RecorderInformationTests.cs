@@ -78,6 +78,13 @@ namespace DSS.DeviceOperation.Tests
 			Assert.Equal(Color.FromArgb(unchecked((int)0xFF20A040)), icon.iconList[1].ToBitmap().GetPixel(5, 5));
 			Assert.Equal(sim.GetValue("VoiceFolderLabelFilePath"), folders.folderLabelFilePath);
 			Assert.Equal("DSS_FLD%c", folders.voiceFolderNameFormat);
+
+			// アイコンデータ領域のない録音機
+			Device noIconDevice = PlugRecorder("DS-9500", "J18000002", d => d.SetDefault("IconDataSize", (ushort)0), out dm);
+			RecorderInformation noIconData = fixture.OnUi(() => noIconDevice.storageDev.odiDev.recorderInfo);
+			Assert.Equal(ResultCode.Success, fixture.OnUi(() => noIconData.GetRecordIconData(out icon)));
+			Assert.Empty(icon.iconData);
+			Assert.Equal(3, icon.iconList.Length);
 		}
 
 		[Fact]

@@ -246,6 +246,14 @@ namespace DSS.DeviceOperation.Tests
 			after.folderNameList[0] = "";
 			Assert.Equal(ResultCode.SET_DATA_FAILURE, fixture.OnUi(() => storage.SetDVRConfiguration(after)));
 			Assert.Equal(ResultCode.JUDGE_PARAMETER_NULL, fixture.OnUi(() => storage.SetDVRConfiguration(null)));
+
+			// 読めないフォルダ名があっても、後のフォルダ名はフォルダ番号の位置に並ぶ
+			SimulatedDevice sim = new SimulatedDevice(SimulatedDeviceKind.OdiRecorder, "DS-9500", "S9500-0002");
+			sim.SetDefault("FolderNameEx[0,2]", "");
+			sim.SetDefault("FolderNameEx[0,3]", "");
+			StorageDevice blanks = fixture.Plug(sim, 4, out dmDevice).storageDev;
+			Assert.Equal(ResultCode.GET_DATA_FAILURE, fixture.OnUi(() => blanks.GetDVRConfiguration(out conf)));
+			Assert.Equal(new[] { "Folder A", "", "", "Folder D", "Folder E", "Folder F", "Folder G" }, conf.folderNameList);
 		}
 
 		[Fact]

@@ -214,6 +214,27 @@ namespace DSS.DeviceOperation.Tests
 		}
 
 		[Fact]
+		public void ClonedSettingsShareNoEntriesWithTheirOriginal()
+		{
+			SystemInformationSinceVer3 v3 = PlugRecorder("V3-CLONE");
+			WorkTypeList worktypes = null;
+			FolderPropertyList folders = null;
+			fixture.OnUi(() => v3.GetWorkTypeList(out worktypes));
+			fixture.OnUi(() => v3.GetFolderPropertyList(out folders));
+
+			WorkTypeList worktypesCopy = (WorkTypeList)worktypes.Clone();
+			worktypesCopy.optionItemDataList[0].labelList[0] = "Changed";
+			Assert.Equal("Patient", worktypes.optionItemDataList[0].labelList[0]);
+			FolderPropertyList foldersCopy = (FolderPropertyList)folders.Clone();
+			EncryptionFormat format = folders.encryptionFormatList[0];
+			foldersCopy.encryptionFormatList[0] = (format == EncryptionFormat.High) ? EncryptionFormat.Standard : EncryptionFormat.High;
+			Assert.Equal(format, folders.encryptionFormatList[0]);
+			BasicAuthorInfo author = new BasicAuthorInfo { AuthorID = "SMITH", folderNameList = new[] { "Folder A" } };
+			((BasicAuthorInfo)author.Clone()).folderNameList[0] = "Changed";
+			Assert.Equal("Folder A", author.folderNameList[0]);
+		}
+
+		[Fact]
 		public void ActiveMediaLock_RefusesSetActiveMedia()
 		{
 			SystemInformationSinceVer3 v3 = PlugRecorder("V3-LOCK");
@@ -340,8 +361,8 @@ namespace DSS.DeviceOperation.Tests
 				authors.authorIDList[i] = "A" + i;
 			}
 			Assert.Equal(ResultCode.OlympusFlushError, fixture.OnUi(() => v3.SetAuthorProfileList(authors)));
-			// Set() の経路は書き込みの失敗を返さない
-			Assert.Equal(ResultCode.Sucsess, fixture.OnUi(() => v3.SetAuthorProfileList(authors, UpdateOption.WithoutRecorderPowerReset)));
+			// Set() の経路も書き込みの失敗を返す
+			Assert.Equal(ResultCode.OlympusFlushError, fixture.OnUi(() => v3.SetAuthorProfileList(authors, UpdateOption.WithoutRecorderPowerReset)));
 			fixture.OnUi(() => v3.GetAuthorProfileList(out authors));
 			Assert.Equal(new[] { "AUTHOR1" }, authors.authorIDList);
 

@@ -419,7 +419,7 @@ namespace DSS.DeviceOperation
 
                 lock (this.lockAudioDevice)
                 {
-                    if (this.audioDev == null)
+                    if (this.audioDevClass == null)
                     {
                         this.LogDebug(CLASS_NAME, "ClearAudioDevice", "audioDevなし");
                         break;
@@ -519,10 +519,17 @@ namespace DSS.DeviceOperation
                 //デフォルトはアプリケーション
                 DirectrecFunctionID function = DirectrecFunctionID.Application;
 
-                //機能が有効な場合に通知
-                if (this.hidDev.directrecDev != null)
+                //切断処理中は hidDev が NULL になるので通知しない
+                HIDDevice hid = this.hidDev;
+                if (hid == null)
                 {
-                    this.hidDev.directrecDev.GetCurrentFunction(buttonId, out function);
+                    return;
+                }
+
+                //機能が有効な場合に通知
+                if (hid.directrecDev != null)
+                {
+                    hid.directrecDev.GetCurrentFunction(buttonId, out function);
 
                     if (function == DirectrecFunctionID.None)
                     {
@@ -1255,6 +1262,7 @@ namespace DSS.DeviceOperation
             if ((resultCode == true) && (interfacePtr != System.IntPtr.Zero))
             {
                 opedev = (weltaro.IOLDMStorageOperation)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             //IOLDMDVRConfigurationインターフェイスの取得
@@ -1263,6 +1271,7 @@ namespace DSS.DeviceOperation
             if ((resultCode == true) && (interfacePtr != System.IntPtr.Zero))
             {
                 conf = (weltaro.IOLDMDVRConfiguration3)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             //IOLDMMinozaDeviceInfo2インターフェイスの取得(IOLDMDVRConfiguration2より)
@@ -1277,6 +1286,7 @@ namespace DSS.DeviceOperation
                         return;
                     }
                     minozaDevInfo = (weltaro.IOLDMMinozaDeviceInfo2)Marshal.GetObjectForIUnknown(interfacePtr);
+                    Marshal.Release(interfacePtr);
                 }
                 catch (Exception)
                 {
@@ -1316,6 +1326,7 @@ namespace DSS.DeviceOperation
             }
 
             conf = (weltaro.IOLDMDVRConfiguration2)Marshal.GetObjectForIUnknown(interfacePtr);
+            Marshal.Release(interfacePtr);
             if (conf == null)
             {
                 return (false);
@@ -1330,6 +1341,7 @@ namespace DSS.DeviceOperation
                     return (false);
                 }
                 minozaDevInfo = (weltaro.IOLDMMinozaDeviceInfo2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
                 minozaDevInfo.Flush();
             }
             catch (Exception)
@@ -1362,6 +1374,7 @@ namespace DSS.DeviceOperation
             if ((resultCode == true) && (interfacePtr != System.IntPtr.Zero))
             {
                 opedev = (weltaro.IOLDMHIDOperation)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
             // デバイスクラスの取得込んではみたが
             // デバイスクラスが作成出来無い場合の対処法が無い為、
@@ -1373,6 +1386,7 @@ namespace DSS.DeviceOperation
                 if ((resultCode == true) && (interfacePtr != System.IntPtr.Zero))
                 {
                     conf = (weltaro.IOLDMDirectrecConfiguration3)Marshal.GetObjectForIUnknown(interfacePtr);
+                    Marshal.Release(interfacePtr);
                 }
                 lock (this.lockHidDevice)
                 {
@@ -1434,6 +1448,7 @@ namespace DSS.DeviceOperation
             if ((resultCode == true) && (interfacePtr != System.IntPtr.Zero))
             {
                 opedev = (weltaro.IOLDMAudioControl2)Marshal.GetObjectForIUnknown(interfacePtr);
+                Marshal.Release(interfacePtr);
             }
 
             if (opedev != null)

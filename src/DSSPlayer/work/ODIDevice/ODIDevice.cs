@@ -195,6 +195,7 @@ namespace DSS.DeviceOperation
             if (bResult && pUnknown != IntPtr.Zero)
             {
                 functionCustomizeInfo = (COLDMFunctionCustomizeInfo)Marshal.GetObjectForIUnknown(pUnknown);
+                Marshal.Release(pUnknown);
             }
 
             COLDMCustomizeButtonInfo customizeButtonInfo = null;
@@ -202,6 +203,7 @@ namespace DSS.DeviceOperation
             if (bResult && pUnknown != IntPtr.Zero)
             {
                 customizeButtonInfo = (COLDMCustomizeButtonInfo)Marshal.GetObjectForIUnknown(pUnknown);
+                Marshal.Release(pUnknown);
             }
 
             COLDMFootPedalOperation footPedalOperation = null;
@@ -209,6 +211,7 @@ namespace DSS.DeviceOperation
             if (bResult && pUnknown != IntPtr.Zero)
             {
                 footPedalOperation = (COLDMFootPedalOperation)Marshal.GetObjectForIUnknown(pUnknown);
+                Marshal.Release(pUnknown);
             }
 
             COLDMOptionItemNameTable optionItemNameTable = null;
@@ -216,6 +219,7 @@ namespace DSS.DeviceOperation
             if (bResult && pUnknown != IntPtr.Zero)
             {
                 optionItemNameTable = (COLDMOptionItemNameTable)Marshal.GetObjectForIUnknown(pUnknown);
+                Marshal.Release(pUnknown);
             }
 
             COLDMGreetingMessageTable greetingMessageTable = null;
@@ -223,6 +227,7 @@ namespace DSS.DeviceOperation
             if (bResult && pUnknown != IntPtr.Zero)
             {
                 greetingMessageTable = (COLDMGreetingMessageTable)Marshal.GetObjectForIUnknown(pUnknown);
+                Marshal.Release(pUnknown);
             }
 
             // Creates when COM interface is available.

@@ -82,6 +82,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.alarmPlaybackInfoInterface = (IOLDMAlarmPlaybackInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMVoiceGuidanceInfo2
@@ -89,6 +90,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.voiceGuidanceInfoInterface = (IOLDMVoiceGuidanceInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMVoicePlaybackInfo2
@@ -96,6 +98,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.voicePlaybackInfoInterface = (IOLDMVoicePlaybackInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMVoiceRecordInfo2
@@ -103,6 +106,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.voiceRecordInfoInterface = (IOLDMVoiceRecordInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMVoiceDispInfo2
@@ -110,6 +114,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.voiceDispInfoInterface = (IOLDMVoiceDispInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMTimerRecordingInfo2
@@ -117,6 +122,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.timerRecordingInfoInterface = (IOLDMTimerRecordingInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMMusicPlaybackInfo2
@@ -124,6 +130,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.musicPlaybackInfoInterface = (IOLDMMusicPlaybackInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMMusicDispPlayInfo2
@@ -131,6 +138,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.musicDisplayInfoInterface = (IOLDMMusicDispPlayInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMCommentTableInfo2
@@ -138,6 +146,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.commentTableInfoInterface = (IOLDMCommentTableInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMFolderTableInfo2
@@ -145,6 +154,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.folderTableInfoInterface = (IOLDMFolderTableInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMJobDatabaseInfo2
@@ -152,6 +162,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.jobDatabaseInfoInterface = (IOLDMJobDatabaseInfo2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMAuthorIDTable2
@@ -159,6 +170,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.authorIDTableInterface = (IOLDMAuthorIDTable2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMWorktypeIDTable2
@@ -166,6 +178,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.worktypeIDTableInterface = (IOLDMWorktypeIDTable2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
 
             // IOLDMOptionItemIDTable2
@@ -173,6 +186,7 @@ namespace DSS.DeviceOperation
             if( ret == true && ipInterface != IntPtr.Zero )
             {
                 this.optionItemIDTableInterface = (IOLDMOptionItemIDTable2)Marshal.GetObjectForIUnknown( ipInterface );
+                Marshal.Release( ipInterface );
             }
         }
         /// <summary>
@@ -428,7 +442,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -860,7 +874,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1014,7 +1028,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1221,7 +1235,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1507,7 +1521,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1692,7 +1706,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2238,7 +2252,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2378,7 +2392,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2492,7 +2506,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2666,7 +2680,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2797,7 +2811,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2933,7 +2947,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3159,7 +3173,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3317,7 +3331,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3461,7 +3475,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return ResultCode.NoError;
+                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {

@@ -78,6 +78,7 @@ namespace DSS.DeviceOperation
                 if (getInterface && generalMenuInfoPtr != (IntPtr)0)
                 {
                     generalMenuInfoTemp = (weltaro.IOLDMGeneralMenuInfo3)Marshal.GetObjectForIUnknown(generalMenuInfoPtr);
+                    Marshal.Release(generalMenuInfoPtr);
                 }
                 if (generalMenuInfoTemp != null)
                 {
@@ -112,6 +113,7 @@ namespace DSS.DeviceOperation
                 if (getInterface && basicGeneralSettingPtr != (IntPtr)0)
                 {
                     basicGeneralSettingTemp = (weltaro.IOLDMBasicGeneralSetting2)Marshal.GetObjectForIUnknown(basicGeneralSettingPtr);
+                    Marshal.Release(basicGeneralSettingPtr);
                 }
                 if (basicGeneralSettingTemp != null)
                 {

@@ -179,8 +179,25 @@ namespace DSS.DeviceOperation
             {
                 Device dev = connectDeviceList[0];
                 weltaro.COLDMDevice dmdev = null;
-                deviceManager.GetDevice(dev.GetDeviceHandle(), out dmdev);
-                ProcessDisConnectDevice(dev.GetDeviceHandle(), dmdev.Mode);
+                try
+                {
+                    deviceManager.GetDevice(dev.GetDeviceHandle(), out dmdev);
+                }
+                catch (Exception)
+                {
+                }
+                ProcessDisConnectDevice(dev.GetDeviceHandle(), (dmdev != null) ? dmdev.Mode : 0);
+                if (connectDeviceList.Contains(dev))
+                {
+                    // モード変更中・ストレージのみ切断の機器は切断処理が一覧に残すため、ここで切断する
+                    dev.NotifyDisconnectProcess();
+                    if (startEvent && DeviceConnectionNotify != null && !endProcess)
+                    {
+                        ProcessEventNotify(DeviceConnectEvent.EvendDisConnection, dev, 0);
+                    }
+                    RemoveDeviceFromList(dev);
+                    dev.Dispose();
+                }
             }
 
             if (enumDev != null)
@@ -736,7 +753,10 @@ namespace DSS.DeviceOperation
 		            // サポート対象機種の場合、デバイスリストに追加
 		            if ( IsSupportedDevice(modelName) )
 		            {
-        		        connectDeviceList.Add(DeviceData);
+        		        lock (lockDeviceList)
+        		        {
+        		            connectDeviceList.Add(DeviceData);
+        		        }
 			
 	        	        if (startEvent && DeviceConnectionNotify != null && !endProcess)
 		                {
@@ -1025,6 +1045,7 @@ namespace DSS.DeviceOperation
                     }
                 }
                 dvrConfig = (weltaro.COLDMDVRConfiguration)Marshal.GetObjectForIUnknown(v);
+                Marshal.Release(v);
 
                 if (dvrConfig == null)
                 {
@@ -1040,6 +1061,7 @@ namespace DSS.DeviceOperation
                         return false;
                     }
                     odi = (weltaro.COLDMMinozaDeviceInfo)Marshal.GetObjectForIUnknown(v);
+                    Marshal.Release(v);
                 }
                 else
                 {
@@ -1059,6 +1081,7 @@ namespace DSS.DeviceOperation
                     return false;
                 }
                 rci = (weltaro.COLDMRecorderCoreInfo)Marshal.GetObjectForIUnknown(v);
+                Marshal.Release(v);
 
                 if (rci == null)
                 {
@@ -1397,7 +1420,7 @@ namespace DSS.DeviceOperation
                     this.ResetMicMatchCondition(directrecMicList[0], directrecDevice);
                 }
             }
-            else
+            else if (directrecDevice == null || directrecMicList.Length != 0)
             {
                 directrecMatching = true;
             }
@@ -1410,7 +1433,7 @@ namespace DSS.DeviceOperation
                 }
                 this.ResetMicMatchCondition(dvrMicList[0], dvrDevice);
             }
-            else
+            else if (dvrDevice == null || dvrMicList.Length != 0)
             {
                 dvrMatching = true;
             }
@@ -1638,7 +1661,7 @@ namespace DSS.DeviceOperation
 				}
 				Thread.Sleep(1000);
 			}
-			if (addDevice == false)
+			if (addDevice == false && targetDevice != null)
 			{
 				Trace.WriteLine("No Match Mic");
 				targetDevice.SetMicrophone("");
@@ -2025,6 +2048,9 @@ namespace DSS.DeviceOperation
 
             List<string> dvrSpeakerListObj;
             GetSpecitySpeaker(minozaDVRSpeaker, out dvrSpeakerListObj);
+            List<string> dvrAudioList;
+            GetSpecitySpeaker(minozaDVRAudio, out dvrAudioList);
+            dvrSpeakerListObj.AddRange(dvrAudioList);
             RemoveSpecifyMic(dvrSpeakerListObj, matchMicList);
 
             List<string> usbList;
@@ -2146,7 +2172,7 @@ namespace DSS.DeviceOperation
 				}
 				Thread.Sleep(1000);
 			}
-			if (addDevice == false)
+			if (addDevice == false && targetDevice != null)
 			{
                 Trace.WriteLine("No Match Speaker");
 				targetDevice.SetSpeaker("");
