@@ -884,6 +884,11 @@ namespace DSS.DeviceOperation
                     odiDevClass.Dispose();
                     odiDevClass = null;
                 }
+
+                if (invokeControl != null)
+                {
+                    invokeControl.Dispose();
+                }
             }
 
             LogDebug(CLASS_NAME, "DisposeHelper", "[999] End");

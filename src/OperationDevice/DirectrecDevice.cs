@@ -815,6 +815,10 @@ namespace DSS.DeviceOperation
         {
             //Directrecクラスの解放処理
             ReleaseProcess();
+            if (invokeControl != null)
+            {
+                invokeControl.Dispose();
+            }
         }
 
         #endregion

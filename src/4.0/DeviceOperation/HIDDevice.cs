@@ -416,6 +416,10 @@ namespace DSS.DeviceOperation
 
                 #region リソース解放
                 ReleaseProcess();
+                if (invokeControl != null)
+                {
+                    invokeControl.Dispose();
+                }
                 #endregion
             }
             finally

@@ -2917,6 +2917,10 @@ namespace DSS.DeviceOperation
                         this.LogError(CLASS_NAME, "ClearDevice", exp.Message);
                     }
                 }
+                if (this.invokeControl != null)
+                {
+                    this.invokeControl.Dispose();
+                }
             }
             this.LogDebug(CLASS_NAME, "ClearDevice", "[999] End");
         }

@@ -488,6 +488,11 @@ namespace DSS.DeviceOperation
                 }
             }
 
+            if (this.invokeControl != null)
+            {
+                this.invokeControl.Dispose();
+            }
+
             this.LogDebug(CLASS_NAME, "Dispose", "[999] End");
         }
         #endregion << Interface IDispose >>
