@@ -2,7 +2,7 @@
  * AudioProc.c - stand-in for AudioProc.dll, the native library of the Olympus application that
  * enumerates the machine's audio endpoints (export #1 AP_GetInstance returns an
  * IEnumMicrophoneDevice or IEnumSpeakerDevice COM enumerator; see AudioProcWrapper in
- * src/RecMng/DeviceOperation/MIDIWrapper.cs).
+ * src/AudioProcWrapper.cs).
  *
  * Here the endpoints are those of the simulated recorders: the simulated device bus adds a
  * recorder's microphone/speaker names when it is plugged and removes them when it is unplugged
