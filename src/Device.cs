@@ -32,6 +32,7 @@ namespace DSS.DeviceOperation
         private const uint DM_MODE_HID = 0x0002;
         private const uint DM_MODE_AUDIO = 0x0004;
         private const uint DM_MODE_COMPOSITE = 0x0008;
+        private const uint DM_MODE_CHANGING = 0x0010;   // モード変更中（デバイスマネージャのモードにはないビット）
 
         // デバイスマネージャの動作モード値
         private const uint DMGR_MODE_MASS_STORAGE = 1;
@@ -57,8 +58,8 @@ namespace DSS.DeviceOperation
             MsgStorage = DM_MODE_COMPOSITE,
             /// <summary>オーディオ機能（HID・オーディオ）</summary>
             MsgStorageAudio = DM_MODE_HID | DM_MODE_AUDIO,
-            /// <summary>モード変更中（AuthorID の長さと同じビット）</summary>
-            SingleMode = AUTHORID_MAX_LEN,
+            /// <summary>モード変更中</summary>
+            SingleMode = DM_MODE_CHANGING,
         }
 
         #endregion
@@ -893,7 +894,7 @@ namespace DSS.DeviceOperation
             this.keepData.deviceHandle = this.dmDeviceInterface.DeviceHandle;
             if (this.dmDeviceInterface.Product != null)
             {
-                this.keepData.productName = this.dmDeviceInterface.Product.TrimEnd(new char[0]);
+                this.keepData.productName = this.dmDeviceInterface.Product.TrimEnd();
             }
             else
             {
@@ -905,7 +906,7 @@ namespace DSS.DeviceOperation
             this.keepData.supportMode = (uint)this.dmDeviceInterface.SupportMode;
             this.keepData.deviceType = (DeviceTypeKind)this.dmDeviceInterface.DeviceType;
             this.keepData.serialNumber = this.dmDeviceInterface.SerialNumber;
-            this.keepData.mailVersion = this.dmDeviceInterface.Version;
+            this.keepData.mainVersion = this.dmDeviceInterface.Version;
             this.keepData.subVersion = this.dmDeviceInterface.VersionSub;
 
 
@@ -1081,7 +1082,7 @@ namespace DSS.DeviceOperation
             {
                 return;
             }
-            //型番を取得(a)
+            //型番を取得
             string modelName = this.keepData.modelName;
             //未知デバイスなどの場合、型番がNullになる場合があるための対応
             if (string.IsNullOrEmpty(modelName))
@@ -1107,7 +1108,7 @@ namespace DSS.DeviceOperation
                     return;
                 }
 
-                //フォルダ/ファイルの情報の取得(b)
+                //フォルダ/ファイルの情報の取得
                 RecorderFolderStructure folderInfo = null;
                 ResultCode resultCode = this.storageDev.odiDev.recorderInfo.GetRecorderFolderStructure(out folderInfo);
                 if (resultCode == ResultCode.MINOZA_SUCCESS &&
@@ -1225,7 +1226,7 @@ namespace DSS.DeviceOperation
                     this.keepData.productID2 = coreInfo.productIDSub;
                     this.keepData.saveButton = coreInfo.saveButton;
 
-                    if (coreInfo.supportUSB != 0xFAFA && coreInfo.supportUSB != 0)
+                    if (coreInfo.supportUSB != ODIDevice.ODI_UNSUPPORT_USHORT_VALUE && coreInfo.supportUSB != 0)
                     {
                         this.keepData.supportChangeMode = coreInfo.supportUSB;
                     }
@@ -1511,7 +1512,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0 ||
+                if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0 ||
                     this.disconnectProcess == true)
                 {
                     return (getModelName);
@@ -1539,7 +1540,7 @@ namespace DSS.DeviceOperation
                     getModelName = this.dmDeviceInterface.Product;
                     if (getModelName != null)
                     {
-                        getModelName = getModelName.TrimEnd(new char[0]);
+                        getModelName = getModelName.TrimEnd();
                     }
                     else
                     {
@@ -1547,7 +1548,7 @@ namespace DSS.DeviceOperation
                     }
                 }
 
-                getModelName = getModelName.TrimEnd(new char[0]);
+                getModelName = getModelName.TrimEnd();
             }
             catch (Exception)
             {
@@ -1564,14 +1565,14 @@ namespace DSS.DeviceOperation
         /// </returns>
         private string GetAuthorID()
         {
-            string getAutherID = "";
+            string authorID = "";
             string readAuthID = "";
             ResultCode resultCode = ResultCode.ERR_GENERAL_UNEXPECTED;
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0 ||
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0 ||
                 this.disconnectProcess == true)
             {
-                return (getAutherID);
+                return (authorID);
             }
             if (this.keepData.deviceType == DeviceTypeKind.MinozaODI ||
                 this.keepData.deviceType == DeviceTypeKind.NotMinoza)
@@ -1581,7 +1582,7 @@ namespace DSS.DeviceOperation
                     resultCode = this.storageDev.GetAuthorID(out readAuthID);
                     if (resultCode == ResultCode.MINOZA_SUCCESS)
                     {
-                       getAutherID = readAuthID;
+                       authorID = readAuthID;
                     }
                 }
             }
@@ -1593,15 +1594,15 @@ namespace DSS.DeviceOperation
                     resultCode = this.hidDev.directrecDev.GetAuthorID(out readAuthID);
                     if (resultCode == ResultCode.MINOZA_SUCCESS)
                     {
-                       getAutherID = readAuthID;
+                       authorID = readAuthID;
                     }
                 }
             }
-            if (getAutherID != "")
+            if (authorID != "")
             {
-                getAutherID = getAutherID.TrimEnd(new char[0]);
+                authorID = authorID.TrimEnd();
             }
-            return (getAutherID);
+            return (authorID);
         }
 
         /// <summary>
@@ -1624,12 +1625,11 @@ namespace DSS.DeviceOperation
         {
             ResultCode resultCode = ResultCode.ERR_GENERAL_UNEXPECTED;
 
-            bool parseResult = CheckAuthorID(authorID);
-            if (parseResult == false)
+            if (CheckAuthorID(authorID) == false)
             {
                 return (ResultCode.ERR_INVALID_ARG_RANGE);
             }
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0 ||
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0 ||
                 this.disconnectProcess == true)
             {
                 return (ResultCode.ERR_GENERAL_UNEXPECTED);
@@ -1786,11 +1786,11 @@ namespace DSS.DeviceOperation
         {
             this.keepData.buttonNotify = sendEvent;
             this.keepData.buttonNotifyMode = sendMode;
-            if ((this.keepData.buttonNotifyMode & AUTHORID_MAX_LEN) > 0)
+            if ((this.keepData.buttonNotifyMode & DM_MODE_CHANGING) > 0)
             {
-                //AuthorIDのビットが設定されているので不正な値なのでビットを消す
+                //モード変更中のビットが設定されているので不正な値なのでビットを消す
                 //無視する場合はエラーを返す必要がある
-                this.keepData.buttonNotifyMode &= ~AUTHORID_MAX_LEN;
+                this.keepData.buttonNotifyMode &= ~DM_MODE_CHANGING;
             }
         }
         #endregion
@@ -1892,8 +1892,8 @@ namespace DSS.DeviceOperation
                 return (ResultCode.ERR_NON_COMPATIBLE_DEVICE);
             }
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDの値はモードにはないので
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             if (deviceMode == SetModeKind.Storage)
@@ -1961,7 +1961,7 @@ namespace DSS.DeviceOperation
             //モードチェンジ後にAuthorIDを通知しているので
             //それで代用する。
 
-            this.keepData.deviceMode |= AUTHORID_MAX_LEN;//AuthorIDのモードにはないのでＯＫ
+            this.keepData.deviceMode |= DM_MODE_CHANGING;
 
             return (ResultCode.MINOZA_SUCCESS);
         }
@@ -1986,8 +1986,8 @@ namespace DSS.DeviceOperation
                 return (ResultCode.ERR_NON_COMPATIBLE_DEVICE);
             }
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDの値はモードにはないので
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             if (deviceMode == SetModeKind.Storage)
@@ -2030,7 +2030,7 @@ namespace DSS.DeviceOperation
             //モードチェンジ後にAuthorIDを通知しているので
             //それで代用する。
 
-            this.keepData.deviceMode |= AUTHORID_MAX_LEN;//AuthorIDのモードにはないのでＯＫ
+            this.keepData.deviceMode |= DM_MODE_CHANGING;
 
             return (ResultCode.MINOZA_SUCCESS);
         }
@@ -2078,8 +2078,8 @@ namespace DSS.DeviceOperation
             }
 
             ResultCode resultCode = this.GetFixMicrophone(out micName);
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDはモードにないビットなので
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             if (resultCode != ResultCode.ERR_INFO_VALUE_NOT_SET)
@@ -2091,37 +2091,37 @@ namespace DSS.DeviceOperation
             DeviceController ctrl = DeviceController.GetInstance();
             if (ctrl != null)
             {
-                string[] ARecMathie;
-                string[] ERecMathie;
-                string[] InvalidMathie;
-                ctrl.GetNoMatchMinozaMic(out ARecMathie, out ERecMathie, out InvalidMathie);
+                string[] directrecList;
+                string[] dvrList;
+                string[] usbList;
+                ctrl.GetNoMatchMinozaMic(out directrecList, out dvrList, out usbList);
 
                 if (this.keepData.deviceType == DeviceTypeKind.MinozaDirectrec)
                 {
-                    if (ARecMathie.Length > 0)
+                    if (directrecList.Length > 0)
                     {
-                        micName = ARecMathie[0];
+                        micName = directrecList[0];
                     }
                     else
                     {
-                        if (InvalidMathie.Length > 0)
+                        if (usbList.Length > 0)
                         {
-                            micName = InvalidMathie[0];
+                            micName = usbList[0];
                         }
                     }
                 }
                 else if ((this.keepData.deviceType == DeviceTypeKind.NotMinoza) ||
                     (this.keepData.deviceType == DeviceTypeKind.MinozaODI))
                 {
-                    if (ERecMathie.Length > 0)
+                    if (dvrList.Length > 0)
                     {
-                        micName = ERecMathie[0];
+                        micName = dvrList[0];
                     }
                     else
                     {
-                        if (InvalidMathie.Length > 0)
+                        if (usbList.Length > 0)
                         {
-                            micName = InvalidMathie[0];
+                            micName = usbList[0];
                         }
                     }
                 }
@@ -2210,8 +2210,8 @@ namespace DSS.DeviceOperation
             }
 
             ResultCode resultCode = this.GetFixSpeaker(out speakerName);
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDはモードにないビットなので
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             if (resultCode != ResultCode.ERR_INFO_VALUE_NOT_SET)
@@ -2223,36 +2223,36 @@ namespace DSS.DeviceOperation
             DeviceController ctrl = DeviceController.GetInstance();
             if (ctrl != null)
             {
-                string[] ARecMathie;
-                string[] ERecMathie;
-                string[] InvalidMathie;
-                ctrl.GetNoMatchMinozaSpeaker(out ARecMathie, out ERecMathie, out InvalidMathie);
+                string[] directrecList;
+                string[] dvrList;
+                string[] usbList;
+                ctrl.GetNoMatchMinozaSpeaker(out directrecList, out dvrList, out usbList);
                 if (this.keepData.deviceType == DeviceTypeKind.MinozaDirectrec)
                 {
-                    if (ARecMathie.Length > 0)
+                    if (directrecList.Length > 0)
                     {
-                        speakerName = ARecMathie[0];
+                        speakerName = directrecList[0];
                     }
                     else
                     {
-                        if (InvalidMathie.Length > 0)
+                        if (usbList.Length > 0)
                         {
-                            speakerName = InvalidMathie[0];
+                            speakerName = usbList[0];
                         }
                     }
                 }
                 else if ((this.keepData.deviceType == DeviceTypeKind.NotMinoza) ||
                     (this.keepData.deviceType == DeviceTypeKind.MinozaODI))
                 {
-                    if (ERecMathie.Length > 0)
+                    if (dvrList.Length > 0)
                     {
-                        speakerName = ERecMathie[0];
+                        speakerName = dvrList[0];
                     }
                     else
                     {
-                        if (InvalidMathie.Length > 0)
+                        if (usbList.Length > 0)
                         {
-                            speakerName = InvalidMathie[0];
+                            speakerName = usbList[0];
                         }
                     }
                 }
@@ -2355,8 +2355,8 @@ namespace DSS.DeviceOperation
             {
                 return (ResultCode.ERR_INFO_DEVICE_ALREADY_CHANGED);
             }
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDのビットがないのか
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
 
@@ -2388,8 +2388,8 @@ namespace DSS.DeviceOperation
             {
                 return (ResultCode.ERR_INFO_DEVICE_ALREADY_CHANGED);
             }
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDはモードにないビットなので
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             type = this.GetButtonType();
@@ -2473,8 +2473,8 @@ namespace DSS.DeviceOperation
             {
                 return (ResultCode.ERR_INFO_DEVICE_ALREADY_CHANGED);
             }
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0)
-            {//AuthorIDのビットがないのか
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0)
+            {//モード変更中
                 return (ResultCode.ERR_DEVICE_NOT_CONNECTED);
             }
             if (this.dmDeviceInterface == null)
@@ -2488,7 +2488,7 @@ namespace DSS.DeviceOperation
                 devInfo.product = this.dmDeviceInterface.Product;
                 if (devInfo.product != null)
                 {
-                    devInfo.product = devInfo.product.TrimEnd(new char[0]);
+                    devInfo.product = devInfo.product.TrimEnd();
                 }
                 else
                 {
@@ -2575,15 +2575,15 @@ namespace DSS.DeviceOperation
             uint undFigureDwn = 0;
 
             //メインバージョン
-            upNum = (this.keepData.mailVersion & 0xFFFF0000) >> 16;
-            undNum = (this.keepData.mailVersion & 0x0000FFFF);
+            upNum = (this.keepData.mainVersion & 0xFFFF0000) >> 16;
+            undNum = (this.keepData.mainVersion & 0x0000FFFF);
             undFigureUp = undNum / 10;
             undFigureDwn = undNum % 10;
-            string tmepString;
+            string versionText;
             string strSep = NumberFormatInfo.CurrentInfo.NumberDecimalSeparator;
-            tmepString = string.Format("{0}{1}{2}{3}", upNum, strSep, undFigureUp, undFigureDwn);
+            versionText = string.Format("{0}{1}{2}{3}", upNum, strSep, undFigureUp, undFigureDwn);
             double numVer;
-            numVer = double.Parse(tmepString);
+            numVer = double.Parse(versionText);
             mainVersion = numVer.ToString("#0.00");
 
             //サブバージョン
@@ -2594,8 +2594,8 @@ namespace DSS.DeviceOperation
                 undFigureUp = undNum / 10;
                 undFigureDwn = undNum % 10;
 
-                tmepString = string.Format("{0}{1}{2}{3}", upNum, strSep, undFigureUp, undFigureDwn);
-                numVer = double.Parse(tmepString);
+                versionText = string.Format("{0}{1}{2}{3}", upNum, strSep, undFigureUp, undFigureDwn);
+                numVer = double.Parse(versionText);
                 subVersion = numVer.ToString("#0.00");
             }
             return (ResultCode.MINOZA_SUCCESS);
@@ -2632,9 +2632,9 @@ namespace DSS.DeviceOperation
                 return (true);
             }
 
-            if ((this.keepData.deviceMode & AUTHORID_MAX_LEN) > 0 ||
+            if ((this.keepData.deviceMode & DM_MODE_CHANGING) > 0 ||
                  this.disconnectProcess == true)
-            {//AuthorIDのビットがないのか未切断処理中はキープデータを返すことしかできない
+            {//モード変更中か未切断処理中はキープデータを返すことしかできない
                 return (true);
             }
 
@@ -2707,8 +2707,7 @@ namespace DSS.DeviceOperation
         /// </returns>
         public bool EnablesReadOnlyMode()
         {
-            AutoCriticalSection critical = new AutoCriticalSection(this, DeviceObjectKind.Storage);
-            using (critical)
+            using (new AutoCriticalSection(this, DeviceObjectKind.Storage))
             {
                 if (storageDev == null || storageDev.odiDev == null ||
                     storageDev.odiDev.systemInfo == null ||
@@ -2846,7 +2845,7 @@ namespace DSS.DeviceOperation
                         this.keepData.productName = this.dmDeviceInterface.Product;
                         if (this.keepData.productName != null)
                         {
-                            this.keepData.productName = this.keepData.productName.TrimEnd(new char[0]);
+                            this.keepData.productName = this.keepData.productName.TrimEnd();
                         }
                         else
                         {
@@ -3087,7 +3086,7 @@ namespace DSS.DeviceOperation
             public string modelName = "";
             public string authorID = "";
             public uint deviceHandle = 0;
-            public uint mailVersion = 0;
+            public uint mainVersion = 0;
             public uint subVersion = 0;
             public uint venderID = 0;
             public uint productID = 0;
@@ -3099,7 +3098,7 @@ namespace DSS.DeviceOperation
             public string microphoneName = "";
             public string speakerName = "";
             public bool buttonNotify = true;
-            public uint buttonNotifyMode = 0xE;
+            public uint buttonNotifyMode = DM_MODE_HID | DM_MODE_AUDIO | DM_MODE_COMPOSITE;
             public bool micMatchCondition = true;
             public bool speakerMatchCondition = true;
             public DeviceTypeKind deviceType = DeviceTypeKind.NotMinoza;
