@@ -796,9 +796,9 @@ namespace DSS.DeviceOperation
                 if ((Imode & (uint)Device.DeviceMode.MsgStorageAudio) > 0)
                 {
                     Trace.WriteLine("Now Support Audio Mode And HIDconnect");
-                    DeviceTypeKind deviceType_;
+                    DeviceTypeKind devTypeKind;
 
-                    ret = DeviceData.GetType(out deviceType_);
+                    ret = DeviceData.GetType(out devTypeKind);
                     if (ret != ResultCode.Success)
                     {
                         return;
@@ -806,7 +806,7 @@ namespace DSS.DeviceOperation
 
                     ThreadMethodDelegateWaitAddMicrophone wamd = new ThreadMethodDelegateWaitAddMicrophone(WaitAddMicrophone);
                     ThreadMethodDelegateWaitAddSpeaker wasd = new ThreadMethodDelegateWaitAddSpeaker(WaitAddSpeaker);
-                    if ((deviceType_ & DeviceTypeKind.Other) > 0)
+                    if ((devTypeKind & DeviceTypeKind.Other) > 0)
                     {
                         Trace.WriteLine("No Minoza Audio Device");
                         wamd.BeginInvoke(null, null, this);
@@ -872,7 +872,6 @@ namespace DSS.DeviceOperation
             if (startEvent && DeviceConnectionNotify != null && !endProcess)
             {
                 Trace.WriteLine("DisConnect Device");
-                DeviceConnectEventArgs e = new DeviceConnectEventArgs(DeviceConnectEvent.EvendDisConnection, DeviceData, deviceType);
                 try
                 {
                     invokeControl.BeginInvoke(new MethodInvoker(
@@ -1115,15 +1114,15 @@ namespace DSS.DeviceOperation
                 if ((imode & (uint)Device.DeviceMode.MsgStorageAudio) != (uint)Device.DeviceMode.NoSupport
                     && (imode & (uint)Device.DeviceMode.SingleMode) == (uint)Device.DeviceMode.NoSupport)
                 {
-                    string micNum = "";
-                    err = connectDeviceList[i].GetFixMicrophone(out micNum);
+                    string matchMic = "";
+                    err = connectDeviceList[i].GetFixMicrophone(out matchMic);
                     if (err != ResultCode.ErrNG)
                     {
-                        if (micMatch == false && micNum == "")
+                        if (micMatch == false && matchMic == "")
                         {
                             micList.Add(connectDeviceList[i]);
                         }
-                        else if (micMatch == true && micNum != "")
+                        else if (micMatch == true && matchMic != "")
                         {
                             micList.Add(connectDeviceList[i]);
                         }
@@ -1147,7 +1146,7 @@ namespace DSS.DeviceOperation
                 {
                     string deviceName = "";
                     APErrorCode rst = (APErrorCode)(uint)(micEnumIF.GetDeviceName(i, out deviceName));
-                    if (rst == 0)
+                    if (rst == APErrorCode.S_OK)
                     {
                         micList.Add(deviceName);
                         Trace.WriteLine("GetMic : " + deviceName);
@@ -1480,18 +1479,18 @@ namespace DSS.DeviceOperation
             string[] matchMicList = lisMatchMic.ToArray();
 
             List<string> drMicList;
-            GetSpecityMic(minozaDirectrecMic, out drMicList);
+            GetSpecifyMic(minozaDirectrecMic, out drMicList);
             RemoveSpecifyMic(drMicList, matchMicList);
 
             List<string> dvrList;
-            GetSpecityMic(minozaDVRMic, out dvrList);
+            GetSpecifyMic(minozaDVRMic, out dvrList);
             List<string> dvrAudioList;
-            GetSpecityMic(minozaDVRAudio, out dvrAudioList);
+            GetSpecifyMic(minozaDVRAudio, out dvrAudioList);
             dvrList.AddRange(dvrAudioList);
             RemoveSpecifyMic(dvrList, matchMicList);
 
             List<string> usbList;
-            GetSpecityMic(usbAudioDevice, out usbList);
+            GetSpecifyMic(usbAudioDevice, out usbList);
             RemoveSpecifyMic(usbList, matchMicList);
 
             directrecMicList = drMicList.ToArray();
@@ -1499,7 +1498,7 @@ namespace DSS.DeviceOperation
             usbMicList = usbList.ToArray();
         }
 
-        private void GetSpecityMic(string matchString, out List<string> micList)
+        private void GetSpecifyMic(string matchString, out List<string> micList)
         {
             micList = new List<string>();
             for (int i = 0; i < audioMicDeviceList.Count; i++)
@@ -1514,15 +1513,15 @@ namespace DSS.DeviceOperation
             }
         }
 
-		private void RemoveSpecifyMic(List<string> speakerList, string[] specifyDevice)
+		private void RemoveSpecifyMic(List<string> audioList, string[] specifyDevice)
 		{
-			for (int i = 0; i < speakerList.Count; i++)
+			for (int i = 0; i < audioList.Count; i++)
 			{
 				for (int j = 0; j < specifyDevice.Length; j++)
 				{
-					if (string.Compare(speakerList[i], specifyDevice[j]) == 0)
+					if (string.Compare(audioList[i], specifyDevice[j]) == 0)
 					{
-						speakerList.RemoveAt(i);
+						audioList.RemoveAt(i);
 						i--;
 						break;
 					}
@@ -1595,9 +1594,9 @@ namespace DSS.DeviceOperation
 			{
 				nowTime = System.DateTime.Now;
 				List<string> nowMicList = null;
-				int handleCount = devControllerInstance.GetMicDeviceList(out nowMicList);
-                Trace.WriteLine("audioMicDeviceList.Count = " + devControllerInstance.audioMicDeviceList.Count.ToString(), "now Device count = " + handleCount.ToString());
-				if(handleCount != devControllerInstance.audioMicDeviceList.Count)
+				int nowMicCount = devControllerInstance.GetMicDeviceList(out nowMicList);
+                Trace.WriteLine("audioMicDeviceList.Count = " + devControllerInstance.audioMicDeviceList.Count.ToString(), "now Device count = " + nowMicCount.ToString());
+				if(nowMicCount != devControllerInstance.audioMicDeviceList.Count)
 				{
 					string nowDeleteDevice = "";
 					//list check
@@ -1679,7 +1678,7 @@ namespace DSS.DeviceOperation
                 {
                     string deviceName = "";
                     APErrorCode rst = (APErrorCode)(uint)(speakerEnumIF.GetDeviceName(i, out deviceName));
-                    if (rst == 0)
+                    if (rst == APErrorCode.S_OK)
                     {
                         speakerList.Add(deviceName);
                         Trace.WriteLine("GetSpeaker : " + deviceName);
@@ -1948,15 +1947,15 @@ namespace DSS.DeviceOperation
                 if ((imode & (uint)Device.DeviceMode.MsgStorageAudio) != (uint)Device.DeviceMode.NoSupport
                     && (imode & (uint)Device.DeviceMode.SingleMode) == (uint)Device.DeviceMode.NoSupport)
                 {
-                    string speakerNum = "";
-                    err = connectDeviceList[i].GetFixSpeaker(out speakerNum);
+                    string matchSpeaker = "";
+                    err = connectDeviceList[i].GetFixSpeaker(out matchSpeaker);
                     if (err != ResultCode.ErrNG)
                     {
-                        if (speakerMatch == false && speakerNum == "")
+                        if (speakerMatch == false && matchSpeaker == "")
                         {
                             speakerList.Add(connectDeviceList[i]);
                         }
-                        else if (speakerMatch == true && speakerNum != "")
+                        else if (speakerMatch == true && matchSpeaker != "")
                         {
                             speakerList.Add(connectDeviceList[i]);
                         }
@@ -2027,42 +2026,42 @@ namespace DSS.DeviceOperation
 			Device[] noMatchDeviceList = null;
             GetSupportSpeakerMinozaDevice(out noMatchDeviceList, true);
 
-            List<string> lisMatchMic = new List<string>();
+            List<string> lisMatchSpeaker = new List<string>();
             if (noMatchDeviceList != null)
             {
                 for (int i = 0; i < noMatchDeviceList.Length; i++)
                 {
-                    string matchMic = "";
-                    ResultCode errCode = noMatchDeviceList[i].GetFixSpeaker(out matchMic);
-                    if (errCode == ResultCode.Success && matchMic != "")
+                    string matchSpeaker = "";
+                    ResultCode errCode = noMatchDeviceList[i].GetFixSpeaker(out matchSpeaker);
+                    if (errCode == ResultCode.Success && matchSpeaker != "")
                     {
-                        lisMatchMic.Add(matchMic);
+                        lisMatchSpeaker.Add(matchSpeaker);
                     }
                 }
             }
-            string[] matchMicList = lisMatchMic.ToArray();
+            string[] matchSpeakerList = lisMatchSpeaker.ToArray();
 
             List<string> drSpeakerList;
-            GetSpecitySpeaker(minozaDirectrecSpeaker, out drSpeakerList);
-            RemoveSpecifyMic(drSpeakerList, matchMicList);
+            GetSpecifySpeaker(minozaDirectrecSpeaker, out drSpeakerList);
+            RemoveSpecifyMic(drSpeakerList, matchSpeakerList);
 
             List<string> dvrSpeakerListObj;
-            GetSpecitySpeaker(minozaDVRSpeaker, out dvrSpeakerListObj);
+            GetSpecifySpeaker(minozaDVRSpeaker, out dvrSpeakerListObj);
             List<string> dvrAudioList;
-            GetSpecitySpeaker(minozaDVRAudio, out dvrAudioList);
+            GetSpecifySpeaker(minozaDVRAudio, out dvrAudioList);
             dvrSpeakerListObj.AddRange(dvrAudioList);
-            RemoveSpecifyMic(dvrSpeakerListObj, matchMicList);
+            RemoveSpecifyMic(dvrSpeakerListObj, matchSpeakerList);
 
             List<string> usbList;
-            GetSpecitySpeaker(usbAudioDevice, out usbList);
-            RemoveSpecifyMic(usbList, matchMicList);
+            GetSpecifySpeaker(usbAudioDevice, out usbList);
+            RemoveSpecifyMic(usbList, matchSpeakerList);
 
             directrecSpeakerList = drSpeakerList.ToArray();
             dvrSpeakerList = dvrSpeakerListObj.ToArray();
             usbSpeakerList = usbList.ToArray();
         }
 
-        private void GetSpecitySpeaker(string matchString, out List<string> speakerList)
+        private void GetSpecifySpeaker(string matchString, out List<string> speakerList)
         {
             speakerList = new List<string>();
             for (int i = 0; i < audioSpeakerDeviceList.Count; i++)
@@ -2106,9 +2105,9 @@ namespace DSS.DeviceOperation
 			{
 				nowTime = System.DateTime.Now;
 				List<string> nowSpeakerList = null;
-				int handleCount = devControllerInstance.GetSpeakerDeviceList(out nowSpeakerList);
-                Trace.WriteLine("audioSpeakerDeviceList.Count = " + devControllerInstance.audioSpeakerDeviceList.Count.ToString(), "now Device count = " + handleCount.ToString());
-				if (handleCount != devControllerInstance.audioSpeakerDeviceList.Count)
+				int nowSpeakerCount = devControllerInstance.GetSpeakerDeviceList(out nowSpeakerList);
+                Trace.WriteLine("audioSpeakerDeviceList.Count = " + devControllerInstance.audioSpeakerDeviceList.Count.ToString(), "now Device count = " + nowSpeakerCount.ToString());
+				if (nowSpeakerCount != devControllerInstance.audioSpeakerDeviceList.Count)
 				{
 					string nowDeleteDevice = "";
 					//list check
