@@ -125,8 +125,8 @@ namespace DSS.DeviceOperation
             }
 
             //オプションアイテム設定(戻り値はtrueでエラー)
-            bool ret = SetOptionItemData(workTypeInfo, maxWorkTypeList);
-            if (ret)
+            bool optionItemError = SetOptionItemData(workTypeInfo, maxWorkTypeList);
+            if (optionItemError)
             {
                 error = true;
             }

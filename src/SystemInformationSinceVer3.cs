@@ -51,7 +51,7 @@ namespace DSS.DeviceOperation
         /// <summary>AdvancedDisplay</summary>
         private weltaro.IOLDMAdvancedDisplaySetting4 advancedDisplaySettingInterface;
         /// <summary>Seclrity</summary>
-        private weltaro.IOLDMSecuritySetting3 securitySettingIngerface;
+        private weltaro.IOLDMSecuritySetting3 securitySettingInterface;
         /// <summary>Dictation</summary>
         private weltaro.IOLDMDictationSetting2 dictationSettingInterface;
         /// <summary>Workteype</summary>
@@ -164,7 +164,7 @@ namespace DSS.DeviceOperation
             ret = GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMSecuritySetting3, out interfacePtr);
             if (ret && interfacePtr != IntPtr.Zero)
             {
-                securitySettingIngerface = (weltaro.IOLDMSecuritySetting3)Marshal.GetObjectForIUnknown(interfacePtr);
+                securitySettingInterface = (weltaro.IOLDMSecuritySetting3)Marshal.GetObjectForIUnknown(interfacePtr);
                 Marshal.Release(interfacePtr);
             }
 
@@ -268,9 +268,7 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         public ResultCode GetActiveMedia(out MediaSetting activeMedia)
         {
-            MediaSetting work = MediaSetting.UnSupport;
-
-            activeMedia = work;
+            activeMedia = MediaSetting.UnSupport;
 
             if (basicGeneralSettingInterface == null)
             {
@@ -909,7 +907,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if (basicPlaybackSettingInterface.CueReviewSoundSetting != 250)
+                if (basicPlaybackSettingInterface.CueReviewSoundSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
                     basicPlaybackSettingInterface.CueReviewSoundSetting = (byte)basicPlayback.cueReviewSoundSetting;
                 }
@@ -921,7 +919,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if (basicPlaybackSettingInterface.CueReviewSoundLockSetting != 250)
+                if (basicPlaybackSettingInterface.CueReviewSoundLockSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
                     basicPlaybackSettingInterface.CueReviewSoundLockSetting = (byte)basicPlayback.cueReviewSoundLockSetting;
                 }
@@ -933,7 +931,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if (basicPlaybackSettingInterface.CueReviewSpeedSetting != 250)
+                if (basicPlaybackSettingInterface.CueReviewSpeedSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
                     basicPlaybackSettingInterface.CueReviewSpeedSetting = basicPlayback.cueReviewSpeedSetting;
                 }
@@ -1529,7 +1527,7 @@ namespace DSS.DeviceOperation
 			advancedGeneral = new AdvancedGeneralSetting();
 			advancedGeneral.version = advancedGeneralSettingInterface.Version;
 
-            if (advancedGeneralSettingInterface.BeepEventTypeSetting == (0xfafa))
+            if (advancedGeneralSettingInterface.BeepEventTypeSetting == ODIDevice.ODI_UNSUPPORT_USHORT_VALUE)
             {
                 advancedGeneral.beepEventTypeSetting = 250;
             }
@@ -1659,7 +1657,7 @@ namespace DSS.DeviceOperation
             {
                 if (advancedGeneral.beepEventTypeSetting == 250)
                 {
-                    advancedGeneralSettingInterface.BeepEventTypeSetting = 0xfafa;
+                    advancedGeneralSettingInterface.BeepEventTypeSetting = ODIDevice.ODI_UNSUPPORT_USHORT_VALUE;
                 }
                 else
                 {
@@ -1700,7 +1698,7 @@ namespace DSS.DeviceOperation
 
 			try
 			{
-                if (advancedGeneralSettingInterface.EnableRemovableMediaSetting != 250)
+                if (advancedGeneralSettingInterface.EnableRemovableMediaSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
                     advancedGeneralSettingInterface.EnableRemovableMediaSetting = (byte)advancedGeneral.enableRemovableMedia;
                 }
@@ -1712,7 +1710,7 @@ namespace DSS.DeviceOperation
 
 			try
 			{
-                if (advancedGeneralSettingInterface.EnableRemovableMediaLockSetting != 250)
+                if (advancedGeneralSettingInterface.EnableRemovableMediaLockSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
 				    advancedGeneralSettingInterface.EnableRemovableMediaLockSetting = (byte)advancedGeneral.enableRemovableMediaLockSetting;
                 }
@@ -1878,7 +1876,7 @@ namespace DSS.DeviceOperation
 			{
                 if (advancedGeneral.beepEventTypeSetting == 250)
                 {
-                    keepAdvancedGeneral.beepEventTypeSetting = 0xfafa;
+                    keepAdvancedGeneral.beepEventTypeSetting = ODIDevice.ODI_UNSUPPORT_USHORT_VALUE;
                 }
                 else
                 {
@@ -2206,7 +2204,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            bool retValue = false;
+            bool error = false;
             //■Set BLANK to all area
             SetAdvancedDisplaySettingUpperData(DisplayAreaSetting.BLANK);
             SetAdvancedDisplaySettingMiddleData(DisplayAreaSetting.BLANK);
@@ -2215,15 +2213,15 @@ namespace DSS.DeviceOperation
             //■Set Value
             if (SetAdvancedDisplaySettingUpperData(advancedDisplay.upperAreaSetting) == false)
             {
-                retValue = true;
+                error = true;
             }
             if (SetAdvancedDisplaySettingMiddleData(advancedDisplay.middleAreaSetting) == false)
             {
-                retValue = true;
+                error = true;
             }
             if (SetAdvancedDisplaySettingLowerData(advancedDisplay.lowerAreaSetting) == false)
             {
-                retValue = true;
+                error = true;
             }
 
             //■Area Lock Flag
@@ -2233,7 +2231,7 @@ namespace DSS.DeviceOperation
             }
             catch (Exception)
             {
-                retValue = true;
+                error = true;
             }
             try
             {
@@ -2241,7 +2239,7 @@ namespace DSS.DeviceOperation
             }
             catch (Exception)
             {
-                retValue = true;
+                error = true;
             }
             try
             {
@@ -2249,10 +2247,10 @@ namespace DSS.DeviceOperation
             }
             catch (Exception)
             {
-                retValue = true;
+                error = true;
             }
 
-            if (retValue)
+            if (error)
             {
                 return false;
             }
@@ -2354,7 +2352,7 @@ namespace DSS.DeviceOperation
             {
                 if (advancedDisplay.LedColorOverwriteRec == LedColor.UnSupport)
                 {
-                    advancedDisplaySettingInterface.LEDColorAtRec = 250;
+                    advancedDisplaySettingInterface.LEDColorAtRec = ODIDevice.ODI_UNSUPPORT_BYTE_VALUE;
                 }
                 else
                 {
@@ -2370,7 +2368,7 @@ namespace DSS.DeviceOperation
             {
                 if (advancedDisplay.LedColorInsertRec == LedColor.UnSupport)
                 {
-                    advancedDisplaySettingInterface.LEDColorAtInsert = 250;
+                    advancedDisplaySettingInterface.LEDColorAtInsert = ODIDevice.ODI_UNSUPPORT_BYTE_VALUE;
                 }
                 else
                 {
@@ -2386,7 +2384,7 @@ namespace DSS.DeviceOperation
             {
                 if (advancedDisplay.LedColorPlay == LedColor.UnSupport)
                 {
-                    advancedDisplaySettingInterface.LEDColorAtPlay = 250;
+                    advancedDisplaySettingInterface.LEDColorAtPlay = ODIDevice.ODI_UNSUPPORT_BYTE_VALUE;
                 }
                 else
                 {
@@ -2500,23 +2498,23 @@ namespace DSS.DeviceOperation
         public ResultCode GetSecuritySetting(out SecuritySetting securityInfo)
         {
             securityInfo = null;
-            if (securitySettingIngerface == null)
+            if (securitySettingInterface == null)
             {
                 return ResultCode.SDKError;
             }
 
             securityInfo = new SecuritySetting();
-            securityInfo.version = securitySettingIngerface.Version;
-            securityInfo.pinCodeLockSettng = (LockSetting)securitySettingIngerface.PINCodeLockSetting;
+            securityInfo.version = securitySettingInterface.Version;
+            securityInfo.pinCodeLockSettng = (LockSetting)securitySettingInterface.PINCodeLockSetting;
             securityInfo.pinCode = "";
             securityInfo.oldPinCode = "";
-            securityInfo.authenticationLockSetting = (LockSetting)securitySettingIngerface.AuthenticationLockSetting;
-            securityInfo.supportPINAuthentication = (OnOffSetting)securitySettingIngerface.SupportPINAuthentication;
-            securityInfo.pinAuthenticationTiming = (Timing)securitySettingIngerface.PINAuthenticationTiming;
-            securityInfo.pinAuthenticationCount = securitySettingIngerface.PINAuthenticationPermissionCount;
-            securityInfo.enableUINUnlock = (OnOffSetting)securitySettingIngerface.EnableUINUnlock;
-            securityInfo.dataLossPreventionLockSetting = (LockSetting)securitySettingIngerface.DataLossPreventionLockSetting;
-            securityInfo.enableReadOnlyMode = (OnOffSetting)securitySettingIngerface.DataLossPreventionSetting;
+            securityInfo.authenticationLockSetting = (LockSetting)securitySettingInterface.AuthenticationLockSetting;
+            securityInfo.supportPINAuthentication = (OnOffSetting)securitySettingInterface.SupportPINAuthentication;
+            securityInfo.pinAuthenticationTiming = (Timing)securitySettingInterface.PINAuthenticationTiming;
+            securityInfo.pinAuthenticationCount = securitySettingInterface.PINAuthenticationPermissionCount;
+            securityInfo.enableUINUnlock = (OnOffSetting)securitySettingInterface.EnableUINUnlock;
+            securityInfo.dataLossPreventionLockSetting = (LockSetting)securitySettingInterface.DataLossPreventionLockSetting;
+            securityInfo.enableReadOnlyMode = (OnOffSetting)securitySettingInterface.DataLossPreventionSetting;
 
             return ResultCode.Sucsess;
         }
@@ -2545,7 +2543,7 @@ namespace DSS.DeviceOperation
                 return ResultCode.ArgumentNull;
             }
 
-            if(securitySettingIngerface == null)
+            if(securitySettingInterface == null)
             {
                 return ResultCode.SDKError;
             }
@@ -2561,7 +2559,7 @@ namespace DSS.DeviceOperation
                 }
                 try
                 {
-                    securitySettingIngerface.Set();
+                    securitySettingInterface.Set();
                 }
                 catch (Exception)
                 {
@@ -2576,7 +2574,7 @@ namespace DSS.DeviceOperation
 
                 try
                 {
-                    securitySettingIngerface.Flush();
+                    securitySettingInterface.Flush();
                 }
                 catch (Exception)
                 {
@@ -2603,7 +2601,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.PINCodeLockSetting = (byte)securityInfo.pinCodeLockSettng;
+                securitySettingInterface.PINCodeLockSetting = (byte)securityInfo.pinCodeLockSettng;
             }
             catch (Exception)
             {
@@ -2612,7 +2610,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.AuthenticationLockSetting = (byte)securityInfo.authenticationLockSetting;
+                securitySettingInterface.AuthenticationLockSetting = (byte)securityInfo.authenticationLockSetting;
             }
             catch (Exception)
             {
@@ -2621,7 +2619,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.SupportPINAuthentication = (byte)securityInfo.supportPINAuthentication;
+                securitySettingInterface.SupportPINAuthentication = (byte)securityInfo.supportPINAuthentication;
             }
             catch (Exception)
             {
@@ -2630,7 +2628,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.PINAuthenticationTiming = (byte)securityInfo.pinAuthenticationTiming;
+                securitySettingInterface.PINAuthenticationTiming = (byte)securityInfo.pinAuthenticationTiming;
             }
             catch (Exception)
             {
@@ -2639,7 +2637,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.PINAuthenticationPermissionCount = securityInfo.pinAuthenticationCount;
+                securitySettingInterface.PINAuthenticationPermissionCount = securityInfo.pinAuthenticationCount;
             }
             catch (Exception)
             {
@@ -2648,7 +2646,7 @@ namespace DSS.DeviceOperation
 
             try
             {
-                securitySettingIngerface.EnableUINUnlock = (byte)securityInfo.enableUINUnlock;
+                securitySettingInterface.EnableUINUnlock = (byte)securityInfo.enableUINUnlock;
             }
             catch (Exception)
             {
@@ -2657,9 +2655,9 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if (securitySettingIngerface.DataLossPreventionLockSetting != 250)
+                if (securitySettingInterface.DataLossPreventionLockSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
-                    securitySettingIngerface.DataLossPreventionLockSetting = (byte)securityInfo.dataLossPreventionLockSetting;
+                    securitySettingInterface.DataLossPreventionLockSetting = (byte)securityInfo.dataLossPreventionLockSetting;
                 }
             }
             catch (Exception)
@@ -2669,9 +2667,9 @@ namespace DSS.DeviceOperation
 
             try
             {
-                if (securitySettingIngerface.DataLossPreventionSetting != 250)
+                if (securitySettingInterface.DataLossPreventionSetting != ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
                 {
-                    securitySettingIngerface.DataLossPreventionSetting = (byte)securityInfo.enableReadOnlyMode;
+                    securitySettingInterface.DataLossPreventionSetting = (byte)securityInfo.enableReadOnlyMode;
                 }
             }
             catch (Exception)
@@ -2696,15 +2694,15 @@ namespace DSS.DeviceOperation
         /// <remarks>DS-7330対応</remarks>
         public ResultCode SetPinCode(string oldPinCode, string newPinCode)
         {
-            if (securitySettingIngerface == null)
+            if (securitySettingInterface == null)
             {
                 return ResultCode.SDKError;
             }
 
             try
             {
-                securitySettingIngerface.ChangePINCode(oldPinCode, newPinCode);
-                securitySettingIngerface.Flush();
+                securitySettingInterface.ChangePINCode(oldPinCode, newPinCode);
+                securitySettingInterface.Flush();
             }
             catch (Exception)
             {
@@ -2720,14 +2718,14 @@ namespace DSS.DeviceOperation
         /// <returns>処理結果</returns>
         public ResultCode ResetSecuritySetting()
         {
-            if (securitySettingIngerface == null)
+            if (securitySettingInterface == null)
             {
                 return ResultCode.SDKError;
             }
 
             try
             {
-                securitySettingIngerface.Reset();
+                securitySettingInterface.Reset();
             }
             catch (Exception)
             {
@@ -4238,15 +4236,15 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            bool flag = false;
+            bool isDS7000Series = false;
 
             if (version >= 301)
             {
-                flag = true;
+                isDS7000Series = true;
             }
 
             FunctionID[] functionList = null;
-            GetEnableFunctionIDListForFootPedal(out functionList, flag);
+            GetEnableFunctionIDListForFootPedal(out functionList, isDS7000Series);
 
             bool ret = IsFunctionForList(footPedalInfo.functionAtFF, functionList);
             if (ret == false)
@@ -4419,10 +4417,10 @@ namespace DSS.DeviceOperation
                     advancedDisplaySettingInterface = null;
                 }
 
-                if (securitySettingIngerface != null)
+                if (securitySettingInterface != null)
                 {
-                    Marshal.ReleaseComObject(securitySettingIngerface);
-                    securitySettingIngerface = null;
+                    Marshal.ReleaseComObject(securitySettingInterface);
+                    securitySettingInterface = null;
                 }
 
                 if (dictationSettingInterface != null)
