@@ -523,7 +523,7 @@ namespace DSS.DeviceOperation
             UInt16 authorIDSize = this.authorIDTableInterface.AuthorIDSize;
 
             return SetStringTableData( authorIDInfo.authorIDList, this.authorIDTableInterface.NumOfMaxAuthorID,
-                entry => Device.CheckAuthorID( entry, (int)authorIDSize ),
+                entry => Device.CheckAuthorID( entry, authorIDSize ),
                 count => this.authorIDTableInterface.NumOfAuthorEntry = count,
                 ( i, entry ) => this.authorIDTableInterface[i] = entry );
         }

@@ -423,7 +423,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            bool err = SetGeneralMenuInfoData(generalMenu);
+            bool result = SetGeneralMenuInfoData(generalMenu);
             if (option == UpdateOption.Immediate)
             {
                 if (this.minozaInterface == null)
@@ -442,7 +442,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -466,7 +466,7 @@ namespace DSS.DeviceOperation
             }
 
             // 戻り値の判定
-            if (!err)
+            if (!result)
             {
                 return ResultCode.SettingUnsuccessful;
             }
@@ -606,7 +606,7 @@ namespace DSS.DeviceOperation
                 err = true;
             }
             // AuthorID
-            bool success = Device.CheckAuthorID(generalMenu.authorID, (int)this.generalMenuInfoInterface.AuthorIDSize);
+            bool success = Device.CheckAuthorID(generalMenu.authorID, this.generalMenuInfoInterface.AuthorIDSize);
             if (success == false)
             {
                 // チェック不正
@@ -856,7 +856,7 @@ namespace DSS.DeviceOperation
                 return ResultCode.NotConnectedToDevice;
             }
             // パラメータ編集
-            Boolean err = SetAlarmPlaybackInfoData( alarmInfo );
+            Boolean result = SetAlarmPlaybackInfoData( alarmInfo );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -874,7 +874,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -890,7 +890,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -1010,7 +1010,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetVoiceGuidanceInfoData( voiceGuidance );
+            Boolean result = SetVoiceGuidanceInfoData( voiceGuidance );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -1028,7 +1028,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1044,7 +1044,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -1216,7 +1216,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetVoicePlaybackInfoData( voicePlayback );
+            Boolean result = SetVoicePlaybackInfoData( voicePlayback );
 
             if( option == UpdateOption.Immediate )
             {
@@ -1235,7 +1235,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1250,7 +1250,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -1272,7 +1272,7 @@ namespace DSS.DeviceOperation
             recorderInformationClass.GetPlaybackSupportInfo( out playbackSupportInfo );
 
             // NoiseCancelMode
-            if( (int)voicePlayback.noiseCancel == 0 )
+            if( voicePlayback.noiseCancel == NoiseCancelMode.Off )
             {
                 try
                 {
@@ -1285,7 +1285,7 @@ namespace DSS.DeviceOperation
             }
 
             // VoiceFilter
-            if( (int)voicePlayback.voiceFilter == 0 )
+            if( voicePlayback.voiceFilter == OnOffSetting.Off )
             {
                 try
                 {
@@ -1361,7 +1361,7 @@ namespace DSS.DeviceOperation
             {
                 try
                 {
-                    this.voicePlaybackInfoInterface.BackSkipInterval = ( ushort )voicePlayback.backSkipInterval;
+                    this.voicePlaybackInfoInterface.BackSkipInterval = voicePlayback.backSkipInterval;
                 }
                 catch( Exception )
                 {
@@ -1385,7 +1385,7 @@ namespace DSS.DeviceOperation
             {
                 try
                 {
-                    this.voicePlaybackInfoInterface.ForwardSkipInterval = ( ushort )voicePlayback.forwardSkipInterval;
+                    this.voicePlaybackInfoInterface.ForwardSkipInterval = voicePlayback.forwardSkipInterval;
                 }
                 catch( Exception )
                 {
@@ -1393,7 +1393,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if( (int)voicePlayback.noiseCancel != 0 )
+            if( voicePlayback.noiseCancel != NoiseCancelMode.Off )
             {
                 try
                 {
@@ -1405,7 +1405,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if( (int)voicePlayback.voiceFilter != 0 )
+            if( voicePlayback.voiceFilter != OnOffSetting.Off )
             {
                 try
                 {
@@ -1502,7 +1502,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetVoiceRecordInfoData( voiceRecord );
+            Boolean result = SetVoiceRecordInfoData( voiceRecord );
 
             if( option == UpdateOption.Immediate )
             {
@@ -1521,7 +1521,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1536,7 +1536,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -1687,7 +1687,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetVoiceDisplayInfoData( voiceDisplay );
+            Boolean result = SetVoiceDisplayInfoData( voiceDisplay );
 
             if( option == UpdateOption.Immediate )
             {
@@ -1706,7 +1706,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -1721,7 +1721,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2233,7 +2233,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetTimerRecordingInfoData( timerRecord );
+            Boolean result = SetTimerRecordingInfoData( timerRecord );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -2252,7 +2252,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2267,7 +2267,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2332,14 +2332,12 @@ namespace DSS.DeviceOperation
             // SDKからはインデックスを取る必要があるようです
             for( int i = 0; i < musicPlayback.equalizerSettingList.Length; i++ )
             {
-                byte equalizer = this.musicPlaybackInfoInterface[(uint)i];
-                musicPlayback.equalizerSettingList[i] = equalizer;
+                musicPlayback.equalizerSettingList[i] = this.musicPlaybackInfoInterface[(uint)i];
             }
             // WowParameter[]
             for( int i = 0; i < musicPlayback.wowParamList.Length; i++ )
             {
-                WowParameter wowParameter = (WowParameter)this.musicPlaybackInfoInterface.get_WowParameter( (uint)i );
-                musicPlayback.wowParamList[i] = wowParameter;
+                musicPlayback.wowParamList[i] = (WowParameter)this.musicPlaybackInfoInterface.get_WowParameter( (uint)i );
             }
             // EuphonySetting
             musicPlayback.euphony = (EuphonySetting)this.musicPlaybackInfoInterface.EuphonySetting;
@@ -2374,7 +2372,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetMusicPlaybackInfoData( musicPlayback );
+            Boolean result = SetMusicPlaybackInfoData( musicPlayback );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -2392,7 +2390,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2407,7 +2405,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2488,7 +2486,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetMusicDisplayInfoData( musicDisplay );
+            Boolean result = SetMusicDisplayInfoData( musicDisplay );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -2506,7 +2504,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2521,7 +2519,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2611,13 +2609,13 @@ namespace DSS.DeviceOperation
             {
                 for( Int32 i = 0; i < commentTable.maxComment && i < commentTable.commentEntry; i++ )
                 {
-                    String commet = this.commentTableInfoInterface[(ushort)i];
-                    if( commet == null )
+                    String comment = this.commentTableInfoInterface[(ushort)i];
+                    if( comment == null )
                     {
-                        commet = "";
+                        comment = "";
                     }
-                    commet = commet.TrimEnd( null );
-                    liComment.Add( commet );
+                    comment = comment.TrimEnd( null );
+                    liComment.Add( comment );
                 }
             }
             catch( Exception )
@@ -2662,7 +2660,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetCommentTableInfoData( commentTable );
+            Boolean result = SetCommentTableInfoData( commentTable );
             if (option == UpdateOption.Immediate)
             {
                 if (this.minozaInterface == null)
@@ -2680,7 +2678,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2696,7 +2694,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2793,7 +2791,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetFolderTableInfoData(folderTable);
+            Boolean result = SetFolderTableInfoData(folderTable);
             if (option == UpdateOption.Immediate)
             {
                 if (this.minozaInterface == null)
@@ -2811,7 +2809,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2827,7 +2825,7 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            if (err == false)
+            if (result == false)
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -2930,7 +2928,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetJobDatabaseInfoData( jobDataInfo );
+            Boolean result = SetJobDatabaseInfoData( jobDataInfo );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -2947,7 +2945,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -2969,7 +2967,7 @@ namespace DSS.DeviceOperation
                 this.AuthorIDChangeNotify( this, e );
             }
 
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -3156,7 +3154,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetAuthorIDTableData( authorIDInfo );
+            Boolean result = SetAuthorIDTableData( authorIDInfo );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -3173,7 +3171,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3195,7 +3193,7 @@ namespace DSS.DeviceOperation
                 this.AuthorIDChangeNotify( this, e );
             }
 
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -3313,7 +3311,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetWorkTypeIDTableData( workTypeIDInfo );
+            Boolean result = SetWorkTypeIDTableData( workTypeIDInfo );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -3331,7 +3329,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3346,7 +3344,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
@@ -3458,7 +3456,7 @@ namespace DSS.DeviceOperation
             }
 
             // パラメータ編集
-            Boolean err = SetOptionItemIDTableData( optionItemInfo );
+            Boolean result = SetOptionItemIDTableData( optionItemInfo );
             if( option == UpdateOption.Immediate )
             {
                 if( this.minozaInterface == null )
@@ -3475,7 +3473,7 @@ namespace DSS.DeviceOperation
                     // SDKからのエラー応答(情報設定エラー）
                     return ResultCode.SettingUnsuccessful;
                 }
-                return (err) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
+                return (result) ? ResultCode.NoError : ResultCode.SettingUnsuccessful;
             }
             else
             {
@@ -3490,7 +3488,7 @@ namespace DSS.DeviceOperation
                     return ResultCode.BadTimingAtFlushing;
                 }
             }
-            if( err == false )
+            if( result == false )
             {
                 // 戻り値の判定
                 // SDKからのエラー応答(情報設定エラー）
