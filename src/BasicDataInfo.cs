@@ -26,27 +26,27 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// ラベルリスト
         /// </summary>
-        public string[] labelList = new string[10];
+        public string[] labelList = new string[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
         /// <summary>
         /// 入力リスト
         /// </summary>
-        public OnOffSetting[] inputList = new OnOffSetting[10];
+        public OnOffSetting[] inputList = new OnOffSetting[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
         /// <summary>
         /// 入力ボタンから入力するリスト
         /// </summary>
-        public InputButtonDefault[] inputButtonDefaultList = new InputButtonDefault[10];
+        public InputButtonDefault[] inputButtonDefaultList = new InputButtonDefault[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
         /// <summary>
         /// バーコード開始桁リスト
         /// </summary>
-        public byte[] barcordStartDigitsList = new byte[10];
+        public byte[] barcordStartDigitsList = new byte[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
         /// <summary>
         /// バーコード終了桁リスト
         /// </summary>
-        public byte[] barcordStopDigitsList = new byte[10];
+        public byte[] barcordStopDigitsList = new byte[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
         /// <summary>
         /// デフォルトストリング
         /// </summary>
-        public string[] defaultList = new string[10];
+        public string[] defaultList = new string[SystemInformationSinceVer3.WORKTYPE_LIST_OPTIONITEM_COUNT];
     }
 
     /// <summary>
@@ -706,7 +706,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// オーサ番号
         /// </summary>
-        public byte authorIDNumber=0xFF;
+        public byte authorIDNumber=noAuthorIDNumber;
         /// <summary>
         /// 優先レベル
         /// </summary>
@@ -714,7 +714,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 業務（オーサ）番号
         /// </summary>
-        public byte workTypeIDNumber = 0xFF;
+        public byte workTypeIDNumber = noWorkTypeIDNumber;
         /// <summary>
         /// 使用業務（オーサ）ID
         /// </summary>
@@ -1411,7 +1411,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 使用業務（オーサ）選択の番号
         /// </summary>
-        public ushort activeWorkTypeList = 0xFFFF;
+        public ushort activeWorkTypeList = noActiveWorkTypeListNumber;
         /// <summary>
         /// 使用業務（オーサ）選択設定プロンプト設定
         /// </summary>
@@ -1478,7 +1478,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 使用オーサープロファイルリスト
         /// </summary>
-        public ushort activeAuthorProfileList = 0xFFFF;
+        public ushort activeAuthorProfileList = noActiveAuthorProfileListNumber;
         /// <summary>
         /// オーサープロファイル設定プロンプト
         /// </summary>

@@ -64,11 +64,11 @@ namespace DSS.DeviceOperation
     public enum AlarmSoundKind
     {
         /// <summary>警告音1</summary>
-        Sound1 = (int)AudioRecSense.Dictation,
+        Sound1 = 0,
         /// <summary>警告音2</summary>
-        Sound2 = (int)AudioRecSense.Conference,
+        Sound2 = 1,
         /// <summary>警告音3</summary>
-        Sound3 = (int)AudioRecSense.Variable,
+        Sound3 = 2,
     };
 
     /// <summary>
