@@ -43,7 +43,7 @@ namespace DSS.DeviceOperation
 		// COMインスタンスを返す
 		internal static IEnumSpeakerDevice GetEnumSpeakerDevice()
 		{
-			IEnumSpeakerDevice enumMicDev = null;
+			IEnumSpeakerDevice enumSpeakerDev = null;
 
 			try
 			{
@@ -52,14 +52,14 @@ namespace DSS.DeviceOperation
 
 				if (result >= 0)
 				{
-					enumMicDev = (IEnumSpeakerDevice)obj;
+					enumSpeakerDev = (IEnumSpeakerDevice)obj;
 				}
 			}
 			catch (Exception)
 			{
 			}
 
-			return enumMicDev;
+			return enumSpeakerDev;
 		}
 	}
 }

@@ -10,7 +10,7 @@ namespace DSS.DeviceOperation
     public class DealerOption
     {
         // Setting value
-        private const byte FUCNTION_ON = 0x01;
+        private const byte FUNCTION_ON = 0x01;
         private const byte FUNCTION_OFF = 0x00;
 
         // Member variable
@@ -69,7 +69,7 @@ namespace DSS.DeviceOperation
             functionCustom.greetingMessage = (GreetingMessageSetting)functionCustomInfoInterface.Greeting_message;
 
             // PowerOnAuthorID
-            if (functionCustomInfoInterface.PowerOnAuthorID ==FUCNTION_ON)
+            if (functionCustomInfoInterface.PowerOnAuthorID ==FUNCTION_ON)
             { 
                 functionCustom.powerOnAuthorID = true;
             }
@@ -82,7 +82,7 @@ namespace DSS.DeviceOperation
             functionCustom.powerSaveTime = functionCustomInfoInterface.PowerSaveTime;
 
             // PowerSave_LCD
-            if (functionCustomInfoInterface.PowerSave_LCD == FUCNTION_ON)
+            if (functionCustomInfoInterface.PowerSave_LCD == FUNCTION_ON)
             { 
                 functionCustom.powerSaveLCD = true ;
             }
@@ -101,7 +101,7 @@ namespace DSS.DeviceOperation
             functionCustom.lcdDisplay = (DisplayItem)functionCustomInfoInterface.LCD_DisplayItem; 
 
             // PriorityDisp
-            if (functionCustomInfoInterface.PriorityDisp == FUCNTION_ON)
+            if (functionCustomInfoInterface.PriorityDisp == FUNCTION_ON)
             {
                 functionCustom.priorityDisp = true;
             }
@@ -172,8 +172,7 @@ namespace DSS.DeviceOperation
 
             for (ushort ushortCounter = 0; ushortCounter < customButton.numOfEnableButton; ushortCounter++)
             {
-                FunctionID functionID = (FunctionID)customizeButtonInfoInterface.get_ShortPush(ushortCounter);
-                tmpShortPushIDs.Add(functionID);
+                tmpShortPushIDs.Add((FunctionID)customizeButtonInfoInterface.get_ShortPush(ushortCounter));
             }
             customButton.shortPushList = tmpShortPushIDs.ToArray();
             
@@ -182,8 +181,7 @@ namespace DSS.DeviceOperation
 
             for (ushort ushortCounter = 0; ushortCounter < customButton.numOfEnableButton; ushortCounter++)
             {
-                FunctionID functionID = (FunctionID)customizeButtonInfoInterface.get_ContinuousPush(ushortCounter);
-                tmpContPushIDs.Add(functionID);
+                tmpContPushIDs.Add((FunctionID)customizeButtonInfoInterface.get_ContinuousPush(ushortCounter));
             }
             customButton.continuousPushList = tmpContPushIDs.ToArray();
             
@@ -192,8 +190,7 @@ namespace DSS.DeviceOperation
 
             for (ushort ushortCounter = 0; ushortCounter < customButton.numOfEnableButton; ushortCounter++)
             {
-                FunctionID functionID = (FunctionID)customizeButtonInfoInterface.get_UsbMode1(ushortCounter);
-                tmpUsbmode1IDs.Add(functionID);
+                tmpUsbmode1IDs.Add((FunctionID)customizeButtonInfoInterface.get_UsbMode1(ushortCounter));
             }
             customButton.mainWindowButtonList = tmpUsbmode1IDs.ToArray();
             
@@ -202,8 +199,7 @@ namespace DSS.DeviceOperation
 
             for (ushort ushortCounter = 0; ushortCounter < customButton.numOfEnableButton; ushortCounter++)
             {
-                FunctionID functionID = (FunctionID)customizeButtonInfoInterface.get_UsbMode2(ushortCounter);
-                tmpUsbmode2IDs.Add(functionID);
+                tmpUsbmode2IDs.Add((FunctionID)customizeButtonInfoInterface.get_UsbMode2(ushortCounter));
             }
             customButton.directRecordingWindowButtonList = tmpUsbmode2IDs.ToArray();
 
@@ -279,7 +275,7 @@ namespace DSS.DeviceOperation
             optionItemName.registeredCount = optionItemNameTableInterface.RegisteredCount ;
 
             // OptionID_Input
-            if (optionItemNameTableInterface.OptionID_Input == FUCNTION_ON)
+            if (optionItemNameTableInterface.OptionID_Input == FUNCTION_ON)
             {
                 optionItemName.input = true ;
             }

@@ -22,11 +22,11 @@ namespace DSS.DeviceOperation
         {
             add
             {
-                q += value;
+                authorIDChangeNotify += value;
             }
             remove
             {
-                q -= value;
+                authorIDChangeNotify -= value;
             }
         }
 
@@ -38,7 +38,7 @@ namespace DSS.DeviceOperation
         /// <summary>
         /// 作者IDの変更通知を受け取った時のイベントを発行するためのデリゲート
         /// </summary>
-        private DelegateAuthorIDChangeNotify q;
+        private DelegateAuthorIDChangeNotify authorIDChangeNotify;
 
         /// <summary>
         /// UIスレッドで実行するためのフォーム
@@ -151,14 +151,14 @@ namespace DSS.DeviceOperation
                 }
             }
 
-            bool newFlag = false;
+            bool getFailed = false;
             List<CustomButtonID> listCustomButtonID = new List<CustomButtonID>();
             for (int i = 0; i < buttonIDList.Length; i++)
             {
                 DirectrecFunctionID functionID = GetDefaultFunctionID(buttonIDList[i]);
                 if (GetCustomButtonID(buttonIDList[i], out functionID) != ResultCode.Success)
                 {
-                    newFlag = true;
+                    getFailed = true;
                     string msg = string.Format("GetCustomButtonIDに失敗({0})", buttonIDList[i].ToString());
                     LogError(cClassName, "InitButtonFunctionInfo", msg);
                 }
@@ -170,7 +170,7 @@ namespace DSS.DeviceOperation
                 listCustomButtonID.Add(customButtonID);
             }
 
-            if (newFlag)
+            if (getFailed)
             {
                 return ResultCode.GetFunctionInfoFailed;
             }
@@ -216,17 +216,17 @@ namespace DSS.DeviceOperation
                 return ResultCode.UnSupportInterFace;
             }
 
-            bool requestFlag = false;
+            bool found = false;
             for (int i = 0; i < buttonCustomInfo.Length; i++)
             {
                 if (buttonID == buttonCustomInfo[i].buttonID)
                 {
                     functionID = buttonCustomInfo[i].functionID;
-                    requestFlag = true;
+                    found = true;
                 }
             }
 
-            if (!requestFlag)
+            if (!found)
             {
                 return ResultCode.NotFound;
             }
@@ -396,14 +396,14 @@ namespace DSS.DeviceOperation
             }
 
             //通知
-            if (q != null && invokeControl != null)
+            if (authorIDChangeNotify != null && invokeControl != null)
             {
                 AuthorIDChangeEventArgs e = new AuthorIDChangeEventArgs(currentAuthorID);
                 MethodInvoker d = delegate
                 {
                     try
                     {
-                        q(this, e);
+                        authorIDChangeNotify(this, e);
                     }
                     catch(Exception)
                     {
@@ -474,7 +474,7 @@ namespace DSS.DeviceOperation
                     uint clickLockSensitivity;
                     ResultCode result = GetClickLockSetting(out clickLockSensitivity);
 
-                    if ((int)result == (int)ResultCode.UnSupportMethod)
+                    if (result == ResultCode.UnSupportMethod)
                     {
                         directrecConf.ClickLockSensitivity = 0;
                     }
@@ -516,7 +516,7 @@ namespace DSS.DeviceOperation
         {
             uint sensitivity;
             ResultCode result = GetClickLockSetting(out sensitivity);
-            if ((int)result == (int)ResultCode.UnSupportMethod)
+            if (result == ResultCode.UnSupportMethod)
             {
                 return false;
             }
@@ -538,8 +538,7 @@ namespace DSS.DeviceOperation
             }
             catch (System.Runtime.InteropServices.COMException con) {
                 try {
-                    int num = -2147155955;
-                    if (con.ErrorCode == num) {
+                    if (con.ErrorCode == -2147155955) {
                         return ResultCode.UnSupportMethod;
                     }
                 }
@@ -712,14 +711,14 @@ namespace DSS.DeviceOperation
             {
                 VolumeControl getVolumeControl = (VolumeControl)directrecInterface.VolumeControl;
 
-                if ((uint)getVolumeControl == 0)
+                if (getVolumeControl == VolumeControl.Disable)
                 {
                     return ResultCode.Success;
                 }
 
                 this.keepVolumeControl = getVolumeControl;
 
-                directrecInterface.VolumeControl = 0;
+                directrecInterface.VolumeControl = (uint)VolumeControl.Disable;
             }
             catch (Exception)
             {

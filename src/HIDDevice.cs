@@ -144,7 +144,7 @@ namespace DSS.DeviceOperation
                     hidOpeInfo.buttonType = ButtonType.UnKnown;
                     return ResultCode.CODE_E_GENERAL_ERROR;
                 }
-                if (hidOpeInfo.buttonType == 0 || hidOpeInfo.buttonType == ButtonType.SliderType)
+                if (hidOpeInfo.buttonType == ButtonType.ButtonType || hidOpeInfo.buttonType == ButtonType.SliderType)
                 {
                     keepButtonType = hidOpeInfo.buttonType;
                 }
@@ -154,7 +154,7 @@ namespace DSS.DeviceOperation
 
         #region ボタン関連
 		/// <summary>ボタン情報を通知するイベント</summary>
-		public event HIDDevice.DelegateButtonEventNotification ButtonEventNotify { add { DelegateButtonEventNotification ads = buttonEventNotification; DelegateButtonEventNotification exch; do { exch = ads; DelegateButtonEventNotification ssd = (DelegateButtonEventNotification)Delegate.Combine(ads, value); ads = System.Threading.Interlocked.CompareExchange(ref buttonEventNotification, ssd, exch); } while (ads != exch); } remove { DelegateButtonEventNotification ads = buttonEventNotification; DelegateButtonEventNotification exch; do { exch = ads; DelegateButtonEventNotification ssd = (DelegateButtonEventNotification)Delegate.Remove(ads, value); ads = System.Threading.Interlocked.CompareExchange(ref buttonEventNotification, ssd, exch); } while (ads != exch); } }
+		public event HIDDevice.DelegateButtonEventNotification ButtonEventNotify { add { DelegateButtonEventNotification current = buttonEventNotification; DelegateButtonEventNotification expected; do { expected = current; DelegateButtonEventNotification updated = (DelegateButtonEventNotification)Delegate.Combine(current, value); current = System.Threading.Interlocked.CompareExchange(ref buttonEventNotification, updated, expected); } while (current != expected); } remove { DelegateButtonEventNotification current = buttonEventNotification; DelegateButtonEventNotification expected; do { expected = current; DelegateButtonEventNotification updated = (DelegateButtonEventNotification)Delegate.Remove(current, value); current = System.Threading.Interlocked.CompareExchange(ref buttonEventNotification, updated, expected); } while (current != expected); } }
 		/// <summary>ボタン情報を通知する</summary>
 		/// <param name="e"></param>
 		void OnButtonEventNotify(object e)
@@ -213,7 +213,7 @@ namespace DSS.DeviceOperation
         #region 内部実装 - WWタグ部署/施術者変更
 
 		/// <summary>部署変更、施術者変更を通知するイベント(内部処理用)</summary>
-		internal event HIDDevice.DelegateAuthorIDChangeNotify AuthorIDChangeNotify { add { DelegateAuthorIDChangeNotify add = authorIDChangeNotify; DelegateAuthorIDChangeNotify exch; do { exch = add; DelegateAuthorIDChangeNotify sdd = (DelegateAuthorIDChangeNotify)Delegate.Combine(add, value); add = System.Threading.Interlocked.CompareExchange(ref authorIDChangeNotify, sdd, exch); } while (add != exch); } remove { DelegateAuthorIDChangeNotify add = authorIDChangeNotify; DelegateAuthorIDChangeNotify exch; do { exch = add; DelegateAuthorIDChangeNotify sdd = (DelegateAuthorIDChangeNotify)Delegate.Remove(add, value); add = System.Threading.Interlocked.CompareExchange(ref authorIDChangeNotify, sdd, exch); } while (add != exch); } }
+		internal event HIDDevice.DelegateAuthorIDChangeNotify AuthorIDChangeNotify { add { DelegateAuthorIDChangeNotify current = authorIDChangeNotify; DelegateAuthorIDChangeNotify expected; do { expected = current; DelegateAuthorIDChangeNotify updated = (DelegateAuthorIDChangeNotify)Delegate.Combine(current, value); current = System.Threading.Interlocked.CompareExchange(ref authorIDChangeNotify, updated, expected); } while (current != expected); } remove { DelegateAuthorIDChangeNotify current = authorIDChangeNotify; DelegateAuthorIDChangeNotify expected; do { expected = current; DelegateAuthorIDChangeNotify updated = (DelegateAuthorIDChangeNotify)Delegate.Remove(current, value); current = System.Threading.Interlocked.CompareExchange(ref authorIDChangeNotify, updated, expected); } while (current != expected); } }
 		/// <summary>部署変更、施術者変更を通知する(内部処理用)</summary>
 		/// <param name="sender"></param>
 		/// <param name="e"></param>
@@ -292,7 +292,7 @@ namespace DSS.DeviceOperation
             }
             catch (Exception) { }
 
-            if (btnType == 0 || btnType == ButtonType.SliderType)
+            if (btnType == ButtonType.ButtonType || btnType == ButtonType.SliderType)
             {
                 keepButtonType = btnType;
             }

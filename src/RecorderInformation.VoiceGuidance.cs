@@ -31,7 +31,7 @@ namespace DSS.DeviceOperation
 					recordVoiceGuidanceInterface.get_EnumVoiceGuidanceFile(out fileName);						// 音声ガイドファイル(列挙)
 					if (fileName != null)
 					{
-						fileName = fileName.TrimEnd((char[])null);
+						fileName = fileName.TrimEnd(null);
 					}
 					else
 					{

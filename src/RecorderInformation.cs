@@ -98,7 +98,7 @@ namespace DSS.DeviceOperation
 			modelName = recorderCoreInfoInterface.ModelName;
 			if (modelName != null)
 			{
-				modelName = modelName.TrimEnd((char[])null);
+				modelName = modelName.TrimEnd(null);
 			}
 			else
 			{
@@ -130,7 +130,7 @@ namespace DSS.DeviceOperation
 			if (keepRecorderCoreInfo == null)
 			{
 				RecorderCoreInfo info;
-				ret = GetKeepRecordCoreInfo(out info);
+				ret = GetKeepRecorderCoreInfo(out info);
 				if (ret == ResultCode.Success)
 				{
 					keepRecorderCoreInfo = info;
@@ -146,7 +146,7 @@ namespace DSS.DeviceOperation
 		}
 
 		// レコーダー機能情報を取得する
-		private ResultCode GetKeepRecordCoreInfo(out RecorderCoreInfo coreInfo)
+		private ResultCode GetKeepRecorderCoreInfo(out RecorderCoreInfo coreInfo)
 		{
 			coreInfo = null;
 			if (recorderCoreInfoInterface == null) return ResultCode.IllegalParam;
@@ -164,7 +164,7 @@ namespace DSS.DeviceOperation
 				coreInfo.modelName = recorderCoreInfoInterface.ModelName;
 				if (coreInfo.modelName != null)
 				{
-					coreInfo.modelName = coreInfo.modelName.TrimEnd((char[])null);
+					coreInfo.modelName = coreInfo.modelName.TrimEnd(null);
 				}
 				else
 				{
@@ -180,7 +180,7 @@ namespace DSS.DeviceOperation
 				coreInfo.serialNumber = recorderCoreInfoInterface.SerialNumber;
 				if (coreInfo.serialNumber != null)
 				{
-					coreInfo.serialNumber = coreInfo.serialNumber.TrimEnd((char[])null);
+					coreInfo.serialNumber = coreInfo.serialNumber.TrimEnd(null);
 				}
 				else
 				{
@@ -191,7 +191,7 @@ namespace DSS.DeviceOperation
 			{
 				coreInfo.serialNumber = "";
 			}
-			if (recorderCoreInfoInterface.DealerOptionInf == 0xfa)			// 250
+			if (recorderCoreInfoInterface.DealerOptionInf == ODIDevice.ODI_UNSUPPORT_BYTE_VALUE)
 			{
 				coreInfo.dealerOption = false;																	// ディーラーオプション有無
 			}
@@ -322,8 +322,7 @@ namespace DSS.DeviceOperation
             playbackInfo.supportAlarmSound = playbackSupportInfoInterface.AlarmSound;                               // アラーム音対応モード
             for (int i = 0; i < playbackInfo.PlayOptionArbiterList.Length; i++)
             {
-                PlayOptionArbiter arbitor = (PlayOptionArbiter)(playbackSupportInfoInterface[(uint)i]);              // 再生オプション調停値テーブル
-                playbackInfo.PlayOptionArbiterList[i] = arbitor;
+                playbackInfo.PlayOptionArbiterList[i] = (PlayOptionArbiter)(playbackSupportInfoInterface[(uint)i]);              // 再生オプション調停値テーブル
             }
             playbackInfo.euphonyMode = playbackSupportInfoInterface.SupportEuphonyMode;                             // 録音・再生の快聴モードの実行可否
             return ResultCode.Success;
@@ -603,7 +602,7 @@ namespace DSS.DeviceOperation
         public byte supportDownloadFileType;											// ダウンロードファイル種別
 		public byte supportPinPermissionTiming;											// PIN入力タイミング
 		public byte maxPinPermission;													// PIN入力許可回数
-        public byte supportBeepMode = 0xFA;										        // ビープ音情報
+        public byte supportBeepMode = ODIDevice.ODI_UNSUPPORT_BYTE_VALUE;										        // ビープ音情報
 
 		public object Clone()
 		{

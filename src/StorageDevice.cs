@@ -204,13 +204,11 @@ namespace DSS.DeviceOperation
 
             if ((AuthorIDChangeNotify != null) && (invokeControl != null) && (invokeControl.Created) )
             {
-                MethodInvoker mi = null;
-
                 AuthorIDChangeEventArgs evnt = new AuthorIDChangeEventArgs(afterUserID);
 
                 try
                 {
-                    IAsyncResult iar = invokeControl.BeginInvoke((Delegate)(mi = delegate
+                    IAsyncResult iar = invokeControl.BeginInvoke((MethodInvoker)(delegate
                     {
                         try
                         {
@@ -269,7 +267,7 @@ namespace DSS.DeviceOperation
                 return ResultCode.JUDGE_NO_SUPPORT;
             }
 
-            volumeNum = (uint)storageOperationInterface.NumOfMaxVolume;
+            volumeNum = storageOperationInterface.NumOfMaxVolume;
 
             return ResultCode.SUCCESS;
         }
@@ -377,27 +375,26 @@ namespace DSS.DeviceOperation
                 return ResultCode.JUDGE_NO_SUPPORT;
             }
 
-            bool irs = false;
+            bool error = false;
 
-            uint maxVolume = (uint)storageOperationInterface.NumOfMaxVolume;
+            uint maxVolume = storageOperationInterface.NumOfMaxVolume;
             List<string> nameList = new List<string>();
 
             try
             {
                 for (uint i = 0; i < maxVolume; i++)
                 {
-                    string sname = storageOperationInterface[i];
-                    nameList.Add(sname);
+                    nameList.Add(storageOperationInterface[i]);
                 }
             }
             catch (Exception)
             {
-                irs = true;
+                error = true;
             }
 
             name = nameList.ToArray();
 
-            if (irs)
+            if (error)
             {
                 return ResultCode.GET_DATA_FAILURE;
             }
@@ -568,11 +565,7 @@ namespace DSS.DeviceOperation
         {
             if ((invokeControl != null) && (invokeControl.Created) && (invokeControl.InvokeRequired))
             {
-                object retObj = invokeControl.Invoke(new SetDownloadProgressDelegate(SetDownloadProgress), progress);
-
-                ResultCode ret = (ResultCode)retObj;
-
-                return ret;
+                return (ResultCode)invokeControl.Invoke(new SetDownloadProgressDelegate(SetDownloadProgress), progress);
             }
 
             if (dvrInterface == null)
@@ -619,7 +612,7 @@ namespace DSS.DeviceOperation
 
             storageOpeInfo = new StorageOperation();
 
-            bool irs = false;
+            bool error = false;
 
             ResultCode rc;
             UInt32 volumeNum;
@@ -631,7 +624,7 @@ namespace DSS.DeviceOperation
             else
             {
                 storageOpeInfo.maxVolume = 0;
-                irs = true;
+                error = true;
             }
 
             string[] volumeNameList = null;
@@ -643,13 +636,13 @@ namespace DSS.DeviceOperation
             else
             {
                 storageOpeInfo.volumeNameList = null;
-                irs = true;
+                error = true;
             }
 
             storageOpeInfo.supportFormat = storageOperationInterface.SupportFormat;
             storageOpeInfo.cardStat = storageOperationInterface.CardStatus;
 
-            if (irs)
+            if (error)
             {
                 return ResultCode.GET_DATA_FAILURE;
             }
@@ -668,7 +661,7 @@ namespace DSS.DeviceOperation
             dvrConfInfo = new DVRConfiguration();
 
             ResultCode rc;
-            bool irs = false;
+            bool error = false;
 
             string userId;
             rc = GetAuthorID(out userId);
@@ -679,7 +672,7 @@ namespace DSS.DeviceOperation
             else
             {
                 dvrConfInfo.userID = "";
-                irs = true;
+                error = true;
             }
 
             dvrConfInfo.serialID = dvrInterface.SerialID;
@@ -710,7 +703,7 @@ namespace DSS.DeviceOperation
                         folderNameList.Add("");
                     }
                     folderNameList.Add(fdName);
-                    irs = true;
+                    error = true;
                 }
 
             }
@@ -725,7 +718,7 @@ namespace DSS.DeviceOperation
             }
 
 
-            if (irs)
+            if (error)
             {
                 return ResultCode.GET_DATA_FAILURE;
             }
@@ -745,12 +738,12 @@ namespace DSS.DeviceOperation
             }
 
             ResultCode rc;
-            bool irs = false;
+            bool error = false;
 
             rc = SetAuthorID(dvrConfInfo.userID, true);
             if (rc != ResultCode.SUCCESS)
             {
-                irs = true;
+                error = true;
             }
 
             for (int iFolderNo = (int)DeviceVoiceFolderNo.VOICE1, iArrayNo = 0; (iFolderNo <= (int)DeviceVoiceFolderNo.VOICE7) && (iArrayNo < dvrConfInfo.folderNameList.Length); iFolderNo++, iArrayNo++)
@@ -758,14 +751,14 @@ namespace DSS.DeviceOperation
                 rc = SetFolderName((DeviceVoiceFolderNo)iFolderNo, dvrConfInfo.folderNameList[iArrayNo]);
                 if (rc != ResultCode.SUCCESS)
                 {
-                    irs = true;
+                    error = true;
                 }
             }
 
             rc = SetDate(dvrConfInfo.dateAndTime);
             if (rc != ResultCode.SUCCESS)
             {
-                irs = true;
+                error = true;
             }
 
 
@@ -774,17 +767,17 @@ namespace DSS.DeviceOperation
                 rc = SetJobNumber(dvrConfInfo.jobNumber);
                 if (rc != ResultCode.SUCCESS)
                 {
-                    irs = true;
+                    error = true;
                 }
 
                 rc = SetDownloadProgress(dvrConfInfo.downloadProgress);
                 if (rc != ResultCode.SUCCESS)
                 {
-                    irs = true;
+                    error = true;
                 }
             }
 
-            if (irs)
+            if (error)
             {
                 return ResultCode.SET_DATA_FAILURE;
             }
@@ -807,12 +800,10 @@ namespace DSS.DeviceOperation
 
                 if ((invokeControl != null) && (invokeControl.InvokeRequired))
                 {
-                    MethodInvoker mi = null;
-
                     LogDebug(CLASS_NAME, "Dispose", "[001] DisposeHelper(Invoke)");
                     try
                     {
-                        invokeControl.Invoke((Delegate)(mi = delegate
+                        invokeControl.Invoke((MethodInvoker)(delegate
                         {
                             try
                             {

@@ -70,12 +70,12 @@ namespace DSS.DeviceOperation
         {
             if (this.olympusInterface != null)
             {
-                IntPtr generalMenuInfoPtr = (IntPtr)0;
+                IntPtr generalMenuInfoPtr = IntPtr.Zero;
                 bool getInterface = false;
                 weltaro.IOLDMGeneralMenuInfo3 generalMenuInfoTemp = null;
 
                 getInterface = this.GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMGeneralMenuInfo3, out generalMenuInfoPtr);
-                if (getInterface && generalMenuInfoPtr != (IntPtr)0)
+                if (getInterface && generalMenuInfoPtr != IntPtr.Zero)
                 {
                     generalMenuInfoTemp = (weltaro.IOLDMGeneralMenuInfo3)Marshal.GetObjectForIUnknown(generalMenuInfoPtr);
                     Marshal.Release(generalMenuInfoPtr);
@@ -105,12 +105,12 @@ namespace DSS.DeviceOperation
         {
             if (this.olympusInterface != null)
             {
-                IntPtr basicGeneralSettingPtr = (IntPtr)0;
+                IntPtr basicGeneralSettingPtr = IntPtr.Zero;
                 bool getInterface = false;
                 weltaro.IOLDMBasicGeneralSetting2 basicGeneralSettingTemp = null;
 
                 getInterface = this.GetInterfaceFromSDK(DeviceManagerID.IID_IOLDMBasicGeneralSetting2, out basicGeneralSettingPtr);
-                if (getInterface && basicGeneralSettingPtr != (IntPtr)0)
+                if (getInterface && basicGeneralSettingPtr != IntPtr.Zero)
                 {
                     basicGeneralSettingTemp = (weltaro.IOLDMBasicGeneralSetting2)Marshal.GetObjectForIUnknown(basicGeneralSettingPtr);
                     Marshal.Release(basicGeneralSettingPtr);
@@ -135,18 +135,18 @@ namespace DSS.DeviceOperation
         /// <returns>取得できた場合true</returns>
         private bool GetInterfaceFromSDK(Guid id, out IntPtr ptr)
         {
-            ptr = (IntPtr)0;
+            ptr = IntPtr.Zero;
             if (this.olympusInterface == null){ return false; }
 
             try
             {
                 this.olympusInterface.QueryODIInterface(ref id, out ptr);
-                if (ptr == (IntPtr)0) { return false; }
+                if (ptr == IntPtr.Zero) { return false; }
                 else { return true; }
             }
             catch (Exception)
             {
-                ptr = (IntPtr)0;
+                ptr = IntPtr.Zero;
                 return false;
             }
 
