@@ -29,8 +29,8 @@ namespace weltaro
 		[DllImport("AudioProc.dll", CharSet = CharSet.Unicode)]
 		private static extern int AP_RemoveEndpoint(int kind, string name);
 
-		// 同じ名前で同時につながっているエンドポイントの数（Windows の「2- 」付番を真似る）
-		private static readonly Dictionary<string, int> endpointCount = new Dictionary<string, int>();
+		// 今つながっているエンドポイントの種類と名前（Windows の「2- 」付番を真似る）
+		private static readonly Dictionary<string, int> usedEndpointNames = new Dictionary<string, int>();
 
 		// ストレージ系・HID 系・オーディオ系のインターフェイス（それ以外は ODI インターフェイス）
 		private static readonly Type[] storageTypes = { typeof(IOLDMStorageOperation), typeof(IOLDMDVRConfiguration),
@@ -352,11 +352,11 @@ namespace weltaro
 
 		internal void RemoveAudioEndpoints()
 		{
-			lock (endpointCount)
+			lock (usedEndpointNames)
 			{
 				foreach (KeyValuePair<int, string> endpoint in endpoints)
 				{
-					endpointCount.Remove(endpoint.Key + endpoint.Value);
+					usedEndpointNames.Remove(endpoint.Key + endpoint.Value);
 					AP_RemoveEndpoint(endpoint.Key, endpoint.Value);
 				}
 				endpoints.Clear();
@@ -365,17 +365,17 @@ namespace weltaro
 
 		private void AddEndpoint(int kind, string prefix, string baseName)
 		{
-			lock (endpointCount)
+			lock (usedEndpointNames)
 			{
 				// 同名のエンドポイントが既にあれば「2- 」のように番号を付ける
 				int number = 1;
 				string name = prefix + baseName;
-				while (endpointCount.ContainsKey(kind + name))
+				while (usedEndpointNames.ContainsKey(kind + name))
 				{
 					number++;
 					name = prefix + number + "- " + baseName;
 				}
-				endpointCount[kind + name] = 1;
+				usedEndpointNames[kind + name] = 1;
 				endpoints.Add(new KeyValuePair<int, string>(kind, name));
 				AP_AddEndpoint(kind, name);
 			}
